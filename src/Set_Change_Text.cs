@@ -570,7 +570,7 @@ public class Set_Change_Text : MonoBehaviour, ATRewardedVideoListener
 					if (one && two && three)
 					{
 						Time_Line_UI.Instance.Show("4-2");
-						Stroy_Line.Instance.Add_Part_Line(4,2);
+						Stroy_Line.Instance.Add_Part_Line(4,2,0);
 						Stroy_Line.Instance.Answer_Results = true;
 					}
 					else
@@ -662,7 +662,7 @@ public class Set_Change_Text : MonoBehaviour, ATRewardedVideoListener
 				gameObject.SetActive(false);
 				// This runs after the panel is deactivated; the part unlock still happens because
 				// the call does not depend on this object being active.
-				Stroy_Line.Instance.Add_Part_Line(5,2);
+				Stroy_Line.Instance.Add_Part_Line(5,2,0);
 				break;
 			case 39:
 				Show_Two_Change("打开门","放弃");
