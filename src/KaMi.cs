@@ -10,9 +10,9 @@ public class KaMi : MonoBehaviour
     public Text tipText;
     public InputField inputField;
     //获取卡密数据
-    string getKmBykey = "http://203.0.113.10/getkamibykey?key=";
+    public string getKmBykey = "http://203.0.113.10/getkamibykey?key=";
     //删除已完成接口调用的卡密
-    string delKmBykey = "http://203.0.113.10/deletekm?key=";
+    public string delKmBykey = "http://203.0.113.10/deletekm?key=";
     // Start is called before the first frame update
     void Start()
     {

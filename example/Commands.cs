@@ -1,0 +1,147 @@
+using System;
+using System.Globalization;
+using System.Text;
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// The player's typed commands: click NAME, type NAME TEXT, key Space, wait SECONDS, show.
+/// </summary>
+public static class Commands
+{
+    static int shown_logs;
+
+    public static string Run(string line)
+    {
+        string[] words = line.Trim().Split(' ', 3, StringSplitOptions.RemoveEmptyEntries);
+        if (words.Length == 0)
+        {
+            return "";
+        }
+        switch (words[0])
+        {
+            case "click":
+                return Click(line.Trim().Substring(6)) ? "" : "no active button " + line.Trim().Substring(6) + "\n";
+            case "type":
+                InputField field = Find(words[1])?.GetComponent<InputField>();
+                if (field == null)
+                {
+                    return "no input field " + words[1] + "\n";
+                }
+                field.text = words.Length > 2 ? words[2] : "";
+                return "";
+            case "key":
+                Frame_Loop.Press_Key(Enum.Parse<KeyCode>(words[1]));
+                Frame_Loop.Run_Frame(1f / 30);
+                return "";
+            case "wait":
+                Frame_Loop.Run(float.Parse(words[1], CultureInfo.InvariantCulture));
+                return "";
+            case "show":
+                return Show();
+        }
+        return "commands: click NAME, type NAME TEXT, key Space, wait SECONDS, show\n";
+    }
+
+    /// <summary>Clicks an active button by its object's name (or Parent/Child), else a tile by its text.</summary>
+    public static bool Click(string name)
+    {
+        Button button = Find(name)?.GetComponent<Button>();
+        if (button != null)
+        {
+            return button.Click();
+        }
+        foreach (GameObject gameObject in Frame_Loop.Objects.ToArray())
+        {
+            Set_Text tile = gameObject.GetComponent<Set_Text>();
+            if (tile != null && gameObject.activeInHierarchy && tile.mess.text.Replace("\n", "") == name)
+            {
+                return tile.Button_Set.Click();
+            }
+        }
+        return false;
+    }
+
+    /// <summary>The first active object with that name, or Parent/Child.</summary>
+    public static GameObject Find(string path)
+    {
+        string[] names = path.Split('/');
+        foreach (GameObject gameObject in Frame_Loop.Objects.ToArray())
+        {
+            Transform parent = gameObject.transform.parent;
+            if (gameObject.activeInHierarchy && gameObject.name == names[names.Length - 1]
+                && (names.Length == 1 || parent != null && parent.gameObject.name == names[0]))
+            {
+                if (names.Length == 1 && gameObject.GetComponent<Button>() == null && Has_Button_Named(path))
+                {
+                    continue;
+                }
+                return gameObject;
+            }
+        }
+        return null;
+    }
+
+    static bool Has_Button_Named(string name)
+    {
+        return Frame_Loop.Objects.Exists(gameObject => gameObject.activeInHierarchy && gameObject.name == name && gameObject.GetComponent<Button>() != null);
+    }
+
+    /// <summary>Every active text with its object's name and place (a tile's board slot), then what was logged since the last show.</summary>
+    public static string Show()
+    {
+        StringBuilder output = new StringBuilder();
+        foreach (GameObject gameObject in Frame_Loop.Objects.ToArray())
+        {
+            Text text = gameObject.GetComponent<Text>();
+            if (text == null || !gameObject.activeInHierarchy || text.text == "")
+            {
+                continue;
+            }
+            Transform parent = gameObject.transform.parent;
+            string shown = text.text.Replace("\n", "");
+            if (parent != null && parent.GetComponent<Set_Text>() != null)
+            {
+                output.Append("tile " + shown + " at " + Slot_Of(parent.position) + "\n");
+            }
+            else
+            {
+                string name = gameObject.name == "Text" && parent != null ? parent.gameObject.name : gameObject.name;
+                output.Append(name + ": " + shown + "\n");
+            }
+        }
+        for (; shown_logs < Debug.Logged.Count; shown_logs++)
+        {
+            output.Append("log: " + Debug.Logged[shown_logs] + "\n");
+        }
+        return output.ToString();
+    }
+
+    /// <summary>"row-column" of the board slot, "TV-n" of the TV slot at that place, else the position.</summary>
+    public static string Slot_Of(Vector3 position)
+    {
+        Game_manger game = Game_manger.Instance;
+        if (game != null)
+        {
+            for (int row = 0; row < 2; row++)
+            {
+                for (int column = 0; column < 7; column++)
+                {
+                    Transform slot = game.Pos[row, column];
+                    if (slot != null && slot.position.x == position.x && slot.position.y == position.y)
+                    {
+                        return (row + 1) + "-" + (column + 1);
+                    }
+                }
+            }
+            for (int i = 0; i < game.TV_Pos.Length; i++)
+            {
+                if (game.TV_Pos[i] != null && game.TV_Pos[i].position.x == position.x && game.TV_Pos[i].position.y == position.y)
+                {
+                    return "TV-" + (i + 1);
+                }
+            }
+        }
+        return position.ToString();
+    }
+}
