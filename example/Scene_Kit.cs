@@ -20,21 +20,20 @@ public static class Scene_Kit
         return gameObject;
     }
 
-    /// <summary>A new object with the component T; a Button or a Text also gets an Image or nothing more.</summary>
+    /// <summary>A new object with the component T; a Button also gets an Image.</summary>
     public static T Add<T>(string name, GameObject parent = null, bool active = true, float x = 0, float y = 0) where T : Component, new()
     {
         GameObject gameObject = Make(name, parent, active, x, y);
         if (typeof(T) == typeof(Button))
         {
             gameObject.AddComponent<Image>();
-            Make("Text", gameObject).AddComponent<Text>().text = name;
         }
         return gameObject.AddComponent<T>();
     }
 
     /// <summary>
     /// Fills each empty serialized field of the behaviour (public, or marked SerializeField) with a new
-    /// child named after the field: objects, texts, images, buttons (each under a parent of its own
+    /// child named after the field: objects (with a blank Image), texts, images, buttons (each under a parent of its own
     /// name), art as blank placeholders, strings as "". Arrays get the length that sizes names, else
     /// keep theirs, and their empty places are filled the same way; lists and the game's serializable
     /// classes are made empty. Fields of the game's own components are left for the scene to link.
@@ -88,7 +87,7 @@ public static class Scene_Kit
         }
         if (type == typeof(GameObject))
         {
-            return Make(name, parent);
+            return Add<Image>(name, parent).gameObject;
         }
         if (type == typeof(Transform) || type == typeof(RectTransform))
         {
