@@ -43,7 +43,7 @@ public static class Commands
         return "commands: click NAME, type NAME TEXT, key Space, wait SECONDS, show\n";
     }
 
-    /// <summary>Clicks an active button by its object's name (or Parent/Child), else a tile by its text.</summary>
+    /// <summary>Clicks an active button by its object's name (or Ancestor/Child), else a tile by its text.</summary>
     public static bool Click(string name)
     {
         Button button = Find(name)?.GetComponent<Button>();
@@ -62,15 +62,14 @@ public static class Commands
         return false;
     }
 
-    /// <summary>The first active object with that name, or Parent/Child.</summary>
+    /// <summary>The first active object with that name, or Ancestor/Child.</summary>
     public static GameObject Find(string path)
     {
         string[] names = path.Split('/');
         foreach (GameObject gameObject in Frame_Loop.Objects.ToArray())
         {
-            Transform parent = gameObject.transform.parent;
             if (gameObject.activeInHierarchy && gameObject.name == names[names.Length - 1]
-                && (names.Length == 1 || parent != null && parent.gameObject.name == names[0]))
+                && (names.Length == 1 || Has_Ancestor(gameObject.transform, names[0])))
             {
                 if (names.Length == 1 && gameObject.GetComponent<Button>() == null && Has_Button_Named(path))
                 {
@@ -80,6 +79,18 @@ public static class Commands
             }
         }
         return null;
+    }
+
+    static bool Has_Ancestor(Transform transform, string name)
+    {
+        for (Transform parent = transform.parent; parent != null; parent = parent.parent)
+        {
+            if (parent.gameObject.name == name)
+            {
+                return true;
+            }
+        }
+        return false;
     }
 
     static bool Has_Button_Named(string name)

@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -41,14 +42,14 @@ public static class Menu_Scene
         return label;
     }
 
-    /// <summary>Gives each object an Image: the code colours and fades these markers.</summary>
+    /// <summary>Makes each marker's Image locked grey; the code colours unlocked ones.</summary>
     static void With_Images(params GameObject[][] groups)
     {
         foreach (GameObject[] group in groups)
         {
             foreach (GameObject item in group)
             {
-                item.AddComponent<Image>();
+                (item.GetComponent<Image>() ?? item.AddComponent<Image>()).color = Grey;
             }
         }
     }
@@ -94,9 +95,11 @@ public static class Menu_Scene
         timeline.Lock = Grey;
         // Part N[index - 1] for the marks the story saves, Jiejus[end - 1] for endings 1-10, one marker a chapter 0-7.
         Scene_Kit.Fill(timeline, ("Part0", 1), ("Part1", 2), ("Part2", 3), ("Part3", 1), ("Part4", 2), ("Part5", 2), ("Part6", 1), ("Part7", 1),
-            ("Jiejus", 10), ("JieJu_Obj_L", 4), ("Part_Objs", 8), ("BiaoHaos", 8), ("BiaoHaos_Image", 8));
-        With_Images(timeline.Part0, timeline.Part1, timeline.Part2, timeline.Part3, timeline.Part4, timeline.Part5, timeline.Part6, timeline.Part7,
-            timeline.Jiejus, timeline.JieJu_Obj_L, timeline.Part_Objs, timeline.BiaoHaos, timeline.BiaoHaos_Image);
+            ("Jiejus", 10), ("JieJu_Obj_L", 4), ("BiaoHaos", 8), ("BiaoHaos_Image", 8));
+        // Part_Objs: every scene and ending marker, which All_Lock greys and Wait_Load fades in.
+        timeline.Part_Objs = new[] { timeline.Part0, timeline.Part1, timeline.Part2, timeline.Part3, timeline.Part4, timeline.Part5,
+            timeline.Part6, timeline.Part7, timeline.Jiejus }.SelectMany(part => part).ToArray();
+        With_Images(timeline.Part_Objs, timeline.JieJu_Obj_L, timeline.BiaoHaos, timeline.BiaoHaos_Image);
         menu.timeline = timeline.gameObject;
 
         // The story review: eight page markers (Index 0-7) for the pointer, endings 2-10 at jieju_Img[end - 1].
@@ -104,7 +107,9 @@ public static class Menu_Scene
         story.Nums = new GameObject[8];
         for (int i = 0; i < story.Nums.Length; i++)
         {
-            story.Nums[i] = Scene_Kit.Add<Image>("Nums" + i, story.gameObject, true, 100 * i).gameObject;
+            Image page = Scene_Kit.Add<Image>("Nums" + i, story.gameObject, true, 100 * i);
+            page.color = Grey;
+            story.Nums[i] = page.gameObject;
         }
         story.Lock_This = Scene_Kit.Make("Lock_This", story.gameObject, false);
         story.YesColor = Color.white;

@@ -91,10 +91,14 @@ namespace DG.Tweening
 
         public static Tweener DOFade(this Graphic target, float endValue, float duration)
         {
-            Color start = target.color;
-            Color end = start;
-            end.a = endValue;
-            return Tween_Runner.Start(duration, p => target.color = Tween_Runner.Lerp(start, end, p));
+            // Only the alpha moves: a colour tween running at the same time keeps its red, green and blue.
+            float start = target.color.a;
+            return Tween_Runner.Start(duration, p =>
+            {
+                Color color = target.color;
+                color.a = Tween_Runner.Lerp(start, endValue, p);
+                target.color = color;
+            });
         }
 
         public static Tweener DOColor(this Graphic target, Color endValue, float duration)
