@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.Text;
 using UnityEngine;
@@ -62,23 +63,13 @@ public static class Commands
         return false;
     }
 
-    /// <summary>The first active object with that name, or Ancestor/Child.</summary>
+    /// <summary>The first active object with that name, or Ancestor/Child; one with a button comes first.</summary>
     public static GameObject Find(string path)
     {
         string[] names = path.Split('/');
-        foreach (GameObject gameObject in Frame_Loop.Objects.ToArray())
-        {
-            if (gameObject.activeInHierarchy && gameObject.name == names[names.Length - 1]
-                && (names.Length == 1 || Has_Ancestor(gameObject.transform, names[0])))
-            {
-                if (names.Length == 1 && gameObject.GetComponent<Button>() == null && Has_Button_Named(path))
-                {
-                    continue;
-                }
-                return gameObject;
-            }
-        }
-        return null;
+        List<GameObject> found = Frame_Loop.Objects.FindAll(gameObject => gameObject.activeInHierarchy && gameObject.name == names[names.Length - 1]
+            && (names.Length == 1 || Has_Ancestor(gameObject.transform, names[0])));
+        return found.Find(gameObject => gameObject.GetComponent<Button>() != null) ?? found.Find(gameObject => true);
     }
 
     static bool Has_Ancestor(Transform transform, string name)
@@ -91,11 +82,6 @@ public static class Commands
             }
         }
         return false;
-    }
-
-    static bool Has_Button_Named(string name)
-    {
-        return Frame_Loop.Objects.Exists(gameObject => gameObject.activeInHierarchy && gameObject.name == name && gameObject.GetComponent<Button>() != null);
     }
 
     /// <summary>Every active text with its object's name and place (a tile's board slot), then what was logged since the last show.</summary>
