@@ -73,13 +73,22 @@ public static class Game_Scene
         Stroy_Line story = On<Stroy_Line>(canvas);
         Set_Change_Text call = On<Set_Change_Text>(canvas, false, ("GuZhang_Texts", 2));
         story.Take_Obj = call.gameObject;
+        call.Old_Take = story.text;
+        foreach ((Text reply, Button button) in new[] { (call.Change_one, call.Change_one_Btn), (call.Change_two, call.Change_Two_BTn), (call.One, call.One_Btn) })
+        {
+            reply.transform.SetParent(button.transform);
+            button.gameObject.SetActive(false);
+        }
         story.Daojishi_obj.SetActive(false);
         Show_End end = On<Show_End>(canvas, false, ("ims", 2), ("tets", 2));
         story.JieJu_Panel = end.gameObject;
         Back_Node back_node = On<Back_Node>(canvas, false);
         end.Back_Node_Obj = back_node.gameObject;
-        Take_Ctrl take = On<Take_Ctrl>(canvas, true, ("sprites", 5));
+        Take_Ctrl take = On<Take_Ctrl>(canvas, true, ("sprites", 18));
         take.Long_Text_Change.SetActive(false);
+        take.Next_Btn.gameObject.SetActive(false);
+        take.One_Change.transform.parent.SetParent(take.Long_Text_Change.transform);
+        take.Two_Change.transform.parent.SetParent(take.Long_Text_Change.transform);
         TV_Set tv = On<TV_Set>(canvas, false);
         tv.TV_Mess = tv_buttons.gameObject;
         tv.Old_Shape = shape.gameObject;
@@ -101,16 +110,23 @@ public static class Game_Scene
         Answer answer = On<Answer>(canvas);
         answer.No_Panel = remind.gameObject;
         remind.answer = answer;
-        Teach teach = On<Teach>(canvas, true, ("teach_Objs", 6));
+        Teach teach = On<Teach>(canvas, true, ("teach_Objs", 18));
         foreach (GameObject page in teach.teach_Objs)
         {
             page.SetActive(false);
-            Scene_Kit.Fill(page.AddComponent<Teach_Panel_UI>());
+            Scene_Kit.Fill(page.AddComponent<Teach_Panel_UI>()).Answer_Obj.SetActive(false);
         }
+        // Hint 2 has a second page, 3: their page buttons sit under objects named for their direction.
+        teach.teach_Objs[2].GetComponent<Teach_Panel_UI>().Next_Btn.transform.parent.gameObject.name = "下一页";
+        teach.teach_Objs[3].GetComponent<Teach_Panel_UI>().Next_Btn.transform.parent.gameObject.name = "上一页";
 
         // Settings, sound and the story log.
         UI_Manger settings = On<UI_Manger>(canvas, true, ("On_Off", 2), ("GuZhang_Texts", 2));
         settings.An_Obj.SetActive(false);
+        foreach (Button button in new[] { settings.Music_Set, settings.Save_btn, settings.Line_Set, settings.Quality, settings.Main_Btn })
+        {
+            button.transform.parent.SetParent(settings.An_Obj.transform);
+        }
         settings.Music_Set_UI = On<Music_UI>(canvas, false, ("Chose_Music_UI", 2)).gameObject;
         settings.TanChuang = On<Back_Menu>(canvas, false).gameObject;
         StroyLine_Obj_UI log = On<StroyLine_Obj_UI>(canvas);
@@ -121,7 +137,14 @@ public static class Game_Scene
             Scene_Kit.Add<Text>("Text", log.objs[i]);
         }
         settings.StoryLine_Obj_UI = log.gameObject;
-        settings.Line_Panel = On<Line_UI_Set>(canvas, false, ("Parte_Line1", 30), ("Parte_Line2", 30), ("Objs_Ends", 10)).gameObject;
-        On<MusicCtrl>(canvas, true, ("clip", 27));
+        Line_UI_Set line_marks = On<Line_UI_Set>(canvas, false, ("Parte_Line1", 30), ("Parte_Line2", 30), ("Objs_Ends", 10));
+        foreach (GameObject[] marks_row in new[] { line_marks.Parte_Line1, line_marks.Parte_Line2, line_marks.Objs_Ends })
+        {
+            System.Array.ForEach(marks_row, mark => mark.SetActive(false));
+        }
+        settings.Line_Panel = line_marks.gameObject;
+        MusicCtrl music = On<MusicCtrl>(canvas, true, ("clip", 27));
+        music.bgm_audio.clip = new AudioClip { name = "bgm" };
+        music.bgm_audio.Play();
     }
 }

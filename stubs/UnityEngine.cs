@@ -104,6 +104,11 @@ namespace UnityEngine
             T component = new T();
             component.gameObject = this;
             Components.Add(component);
+            // As in the engine, a behaviour added to a live active object wakes at once.
+            if (component is MonoBehaviour behaviour && !Frame_Loop.Building && activeInHierarchy)
+            {
+                behaviour.Run_Awake();
+            }
             return component;
         }
 
