@@ -110,7 +110,7 @@ public static class Scene_Kit
             return blank;
         }
         bool list = type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>);
-        if (list || type.IsClass && type.IsSerializable && type.Assembly == typeof(Game_manger).Assembly && type.GetConstructor(Type.EmptyTypes) != null)
+        if (list || type.IsClass && type.IsDefined(typeof(SerializableAttribute), false) && type.Assembly == typeof(Game_manger).Assembly && type.GetConstructor(Type.EmptyTypes) != null)
         {
             return Activator.CreateInstance(type);
         }
