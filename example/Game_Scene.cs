@@ -70,6 +70,14 @@ public static class Game_Scene
         Scene_Kit.Set(pools, "ProjectilePools", pool_list);
 
         // The story and the panels that it opens.
+        // The story log comes first: its Start loads Stroy.dat before the story logs the intro.
+        StroyLine_Obj_UI log = On<StroyLine_Obj_UI>(canvas);
+        log.objs = new GameObject[25];
+        for (int i = 0; i < 25; i++)
+        {
+            log.objs[i] = Scene_Kit.Make("Entry" + (i + 1), log.Content_Obj, false);
+            Scene_Kit.Add<Text>("Text", log.objs[i]);
+        }
         Stroy_Line story = On<Stroy_Line>(canvas);
         Set_Change_Text call = On<Set_Change_Text>(canvas, false, ("GuZhang_Texts", 2));
         story.Take_Obj = call.gameObject;
@@ -127,15 +135,10 @@ public static class Game_Scene
         {
             button.transform.parent.SetParent(settings.An_Obj.transform);
         }
-        settings.Music_Set_UI = On<Music_UI>(canvas, false, ("Chose_Music_UI", 2)).gameObject;
+        Music_UI sound = On<Music_UI>(canvas, false, ("Chose_Music_UI", 2));
+        sound.Chose_Music_UI[1].SetActive(false);
+        settings.Music_Set_UI = sound.gameObject;
         settings.TanChuang = On<Back_Menu>(canvas, false).gameObject;
-        StroyLine_Obj_UI log = On<StroyLine_Obj_UI>(canvas);
-        log.objs = new GameObject[25];
-        for (int i = 0; i < 25; i++)
-        {
-            log.objs[i] = Scene_Kit.Make("Entry" + (i + 1), log.Content_Obj, false);
-            Scene_Kit.Add<Text>("Text", log.objs[i]);
-        }
         settings.StoryLine_Obj_UI = log.gameObject;
         Line_UI_Set line_marks = On<Line_UI_Set>(canvas, false, ("Parte_Line1", 30), ("Parte_Line2", 30), ("Objs_Ends", 10));
         foreach (GameObject[] marks_row in new[] { line_marks.Parte_Line1, line_marks.Parte_Line2, line_marks.Objs_Ends })

@@ -116,7 +116,7 @@ public class Board_Tests
         Test_Kit.Click("Fan_button");
         Assert.Contains("tile 动移 at 2-4", Test_Kit.Show());
         Assert.Equal(46f, panel.localPosition.y);
-        Test_Kit.Click("Close_Btn");
+        Test_Kit.Click("Ctrl_This_Text/Close_Btn");
         Test_Kit.Wait(0.5f);
         Assert.Equal(-200f, panel.localPosition.y);
         No_Exceptions();

@@ -109,17 +109,17 @@ public class Panels_Tests
     }
 
     [Fact]
-    public void Teach_Panel_Answers_After_Ad_Or_With_Unlock_Turns_Pages_And_Closes()
+    public void Teach_Panel_Answers_With_Unlock_Or_After_Ad_Turns_Pages_And_Closes()
     {
         Test_Kit.Start(1);
         Test_Kit.Wait(15);
         GameObject[] pages = Teach.Instance.teach_Objs;
         Teach_Panel_UI first = pages[0].GetComponent<Teach_Panel_UI>();
         Assert.True(pages[0].activeSelf);
-        Press(first.Answer);
-        Assert.False(first.Answer_Obj.activeSelf);
+        Save.Save_V();
         Press(first.Answer);
         Assert.True(first.Answer_Obj.activeSelf);
+        File.Delete(Path.Combine(Test_Kit.Data, "Node_V.dat"));
         Press(first.Close_Btn);
         Test_Kit.Wait(0.3f);
         Assert.False(pages[0].activeSelf);
@@ -134,7 +134,8 @@ public class Panels_Tests
         Assert.True(pages[2].activeSelf);
         Assert.False(pages[3].activeSelf);
         Teach_Panel_UI second = pages[2].GetComponent<Teach_Panel_UI>();
-        Save.Save_V();
+        Press(second.Answer);
+        Assert.False(second.Answer_Obj.activeSelf);
         Press(second.Answer);
         Assert.True(second.Answer_Obj.activeSelf);
         No_Exceptions();
@@ -271,6 +272,7 @@ public class Panels_Tests
         Assert.Contains("one: 结局达成\n", shown);
         Assert.DoesNotContain("shuzu:", shown);
 
+        // No script opens UI_Manger.Line_Panel (the scene file's button event would): open it as that event.
         UI_Manger.Instance.Line_Panel.SetActive(true);
         Test_Kit.Wait(0.1f);
         Line_UI_Set marks = UI_Manger.Instance.Line_Panel.GetComponent<Line_UI_Set>();
