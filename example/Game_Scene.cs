@@ -7,12 +7,6 @@ using UnityEngine.UI;
 /// </summary>
 public static class Game_Scene
 {
-    /// <summary>An object named after T under the parent, holding T with its empty fields filled.</summary>
-    static T On<T>(GameObject parent, bool active = true, params (string, int)[] sizes) where T : MonoBehaviour, new()
-    {
-        return Scene_Kit.Fill(Scene_Kit.Add<T>(typeof(T).Name, parent, active), sizes);
-    }
-
     /// <summary>A tile prefab: an Image, a Button, a Text child and Set_Text of the given type; it stays out of the scene's play.</summary>
     static GameObject Tile(Text_Type type)
     {
@@ -58,7 +52,7 @@ public static class Game_Scene
         game.Single_Perfet = Tile(Text_Type.Single);
         game.Double_vertical_Perfet = Tile(Text_Type.Double_vertical);
         game.Double_horizontal_Perfet = Tile(Text_Type.Double_horizontal);
-        PoolManger pools = On<PoolManger>(canvas);
+        PoolManger pools = Scene_Kit.On<PoolManger>(canvas);
         GameObject[] prefabs = { game.Single_Perfet, game.Double_vertical_Perfet, game.Double_horizontal_Perfet };
         Pool[] pool_list = new Pool[3];
         for (int i = 0; i < 3; i++)
@@ -71,15 +65,15 @@ public static class Game_Scene
 
         // The story and the panels that it opens.
         // The story log comes first: its Start loads Stroy.dat before the story logs the intro.
-        StroyLine_Obj_UI log = On<StroyLine_Obj_UI>(canvas);
+        StroyLine_Obj_UI log = Scene_Kit.On<StroyLine_Obj_UI>(canvas);
         log.objs = new GameObject[25];
         for (int i = 0; i < 25; i++)
         {
             log.objs[i] = Scene_Kit.Make("Entry" + (i + 1), log.Content_Obj, false);
             Scene_Kit.Add<Text>("Text", log.objs[i]);
         }
-        Stroy_Line story = On<Stroy_Line>(canvas);
-        Set_Change_Text call = On<Set_Change_Text>(canvas, false, ("GuZhang_Texts", 2));
+        Stroy_Line story = Scene_Kit.On<Stroy_Line>(canvas);
+        Set_Change_Text call = Scene_Kit.On<Set_Change_Text>(canvas, false, ("GuZhang_Texts", 2));
         story.Take_Obj = call.gameObject;
         call.Old_Take = story.text;
         foreach ((Text reply, Button button) in new[] { (call.Change_one, call.Change_one_Btn), (call.Change_two, call.Change_Two_BTn), (call.One, call.One_Btn) })
@@ -88,37 +82,37 @@ public static class Game_Scene
             button.gameObject.SetActive(false);
         }
         story.Daojishi_obj.SetActive(false);
-        Show_End end = On<Show_End>(canvas, false, ("ims", 2), ("tets", 2));
+        Show_End end = Scene_Kit.On<Show_End>(canvas, false, ("ims", 2), ("tets", 2));
         story.JieJu_Panel = end.gameObject;
-        Back_Node back_node = On<Back_Node>(canvas, false);
+        Back_Node back_node = Scene_Kit.On<Back_Node>(canvas, false);
         end.Back_Node_Obj = back_node.gameObject;
-        Take_Ctrl take = On<Take_Ctrl>(canvas, true, ("sprites", 18));
+        Take_Ctrl take = Scene_Kit.On<Take_Ctrl>(canvas, true, ("sprites", 18));
         take.Long_Text_Change.SetActive(false);
         take.Next_Btn.gameObject.SetActive(false);
         take.One_Change.transform.parent.SetParent(take.Long_Text_Change.transform);
         take.Two_Change.transform.parent.SetParent(take.Long_Text_Change.transform);
-        TV_Set tv = On<TV_Set>(canvas, false);
+        TV_Set tv = Scene_Kit.On<TV_Set>(canvas, false);
         tv.TV_Mess = tv_buttons.gameObject;
         tv.Old_Shape = shape.gameObject;
         tv.Old_text = Scene_Kit.Make("Old_text", canvas);
         game.TV_Obj = tv.gameObject;
-        game.File_Obj = On<File_Set>(canvas, false).gameObject;
-        game.newspaper_Obj = On<New_Spaper>(canvas, false, ("images", 2), ("texts", 2)).gameObject;
+        game.File_Obj = Scene_Kit.On<File_Set>(canvas, false).gameObject;
+        game.newspaper_Obj = Scene_Kit.On<New_Spaper>(canvas, false, ("images", 2), ("texts", 2)).gameObject;
         game.error_UI = Scene_Kit.Make("error_UI", canvas, false);
         game.Dont_Move_Everyting = Scene_Kit.Make("Dont_Move_Everyting", canvas, false);
         Scene_Kit.Fill(game);
-        On<Ctrl_This_Text>(canvas);
-        On<Set_Bottom>(canvas);
-        On<Run_This>(canvas);
+        Scene_Kit.On<Ctrl_This_Text>(canvas);
+        Scene_Kit.On<Set_Bottom>(canvas);
+        Scene_Kit.On<Run_This>(canvas);
         Time_Line_UI marks = Scene_Kit.Add<Time_Line_UI>("Time_Line_UI", canvas);
-        marks.Time_line_Obj = On<Line_ChangUI>(marks.gameObject, false).gameObject;
+        marks.Time_line_Obj = Scene_Kit.On<Line_ChangUI>(marks.gameObject, false).gameObject;
 
         // Hints.
-        Remind remind = On<Remind>(canvas, false);
-        Answer answer = On<Answer>(canvas);
+        Remind remind = Scene_Kit.On<Remind>(canvas, false);
+        Answer answer = Scene_Kit.On<Answer>(canvas);
         answer.No_Panel = remind.gameObject;
         remind.answer = answer;
-        Teach teach = On<Teach>(canvas, true, ("teach_Objs", 18));
+        Teach teach = Scene_Kit.On<Teach>(canvas, true, ("teach_Objs", 18));
         foreach (GameObject page in teach.teach_Objs)
         {
             page.SetActive(false);
@@ -129,24 +123,24 @@ public static class Game_Scene
         teach.teach_Objs[3].GetComponent<Teach_Panel_UI>().Next_Btn.transform.parent.gameObject.name = "上一页";
 
         // Settings, sound and the story log.
-        UI_Manger settings = On<UI_Manger>(canvas, true, ("On_Off", 2), ("GuZhang_Texts", 2));
+        UI_Manger settings = Scene_Kit.On<UI_Manger>(canvas, true, ("On_Off", 2), ("GuZhang_Texts", 2));
         settings.An_Obj.SetActive(false);
         foreach (Button button in new[] { settings.Music_Set, settings.Save_btn, settings.Line_Set, settings.Quality, settings.Main_Btn })
         {
             button.transform.parent.SetParent(settings.An_Obj.transform);
         }
-        Music_UI sound = On<Music_UI>(canvas, false, ("Chose_Music_UI", 2));
+        Music_UI sound = Scene_Kit.On<Music_UI>(canvas, false, ("Chose_Music_UI", 2));
         sound.Chose_Music_UI[1].SetActive(false);
         settings.Music_Set_UI = sound.gameObject;
-        settings.TanChuang = On<Back_Menu>(canvas, false).gameObject;
+        settings.TanChuang = Scene_Kit.On<Back_Menu>(canvas, false).gameObject;
         settings.StoryLine_Obj_UI = log.gameObject;
-        Line_UI_Set line_marks = On<Line_UI_Set>(canvas, false, ("Parte_Line1", 30), ("Parte_Line2", 30), ("Objs_Ends", 10));
+        Line_UI_Set line_marks = Scene_Kit.On<Line_UI_Set>(canvas, false, ("Parte_Line1", 30), ("Parte_Line2", 30), ("Objs_Ends", 10));
         foreach (GameObject[] marks_row in new[] { line_marks.Parte_Line1, line_marks.Parte_Line2, line_marks.Objs_Ends })
         {
             System.Array.ForEach(marks_row, mark => mark.SetActive(false));
         }
         settings.Line_Panel = line_marks.gameObject;
-        MusicCtrl music = On<MusicCtrl>(canvas, true, ("clip", 27));
+        MusicCtrl music = Scene_Kit.On<MusicCtrl>(canvas, true, ("clip", 27));
         music.bgm_audio.clip = new AudioClip { name = "bgm" };
         music.bgm_audio.Play();
     }

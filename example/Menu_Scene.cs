@@ -11,12 +11,6 @@ public static class Menu_Scene
     static readonly Color Clear = new Color(1, 1, 1, 0);
     static readonly Color Grey = new Color(0.3f, 0.3f, 0.3f);
 
-    /// <summary>An object named after T under the parent, holding T with its empty fields filled.</summary>
-    static T On<T>(GameObject parent, bool active = true, params (string, int)[] sizes) where T : MonoBehaviour, new()
-    {
-        return Scene_Kit.Fill(Scene_Kit.Add<T>(typeof(T).Name, parent, active), sizes);
-    }
-
     /// <summary>A menu item: a hidden, see-through Image of the button's name holding the button; Init_Am fades it in.</summary>
     static Button Menu_Button(string name, GameObject menu)
     {
@@ -57,7 +51,7 @@ public static class Menu_Scene
     public static void Build()
     {
         GameObject canvas = Scene_Kit.Make("Canvas");
-        On<Logo>(canvas).o_O.color = Clear;
+        Scene_Kit.On<Logo>(canvas).o_O.color = Clear;
 
         Menu_Manager menu = Scene_Kit.Add<Menu_Manager>("Menu_Manager", canvas);
         GameObject hub = menu.gameObject;
@@ -84,8 +78,8 @@ public static class Menu_Scene
 
         // The timeline screen, with the chapter prompt and the card-key panel that it opens.
         Time_UI_Set timeline = Scene_Kit.Add<Time_UI_Set>("Time_UI_Set", canvas, false);
-        Load_Panel load = On<Load_Panel>(timeline.gameObject, false);
-        KaMi kami = On<KaMi>(timeline.gameObject, false);
+        Load_Panel load = Scene_Kit.On<Load_Panel>(timeline.gameObject, false);
+        KaMi kami = Scene_Kit.On<KaMi>(timeline.gameObject, false);
         kami.getKmBykey = Scenes.KaMi_Address + "getkamibykey?key=";
         kami.delKmBykey = Scenes.KaMi_Address + "deletekm?key=";
         kami.tipText.gameObject.SetActive(false);
@@ -138,11 +132,11 @@ public static class Menu_Scene
         lines.No_Color = Grey;
         Scene_Kit.Fill(lines, ("Line1s", 9));
 
-        On<QQ>(canvas);
+        Scene_Kit.On<QQ>(canvas);
         Image glitch = Scene_Kit.Add<Image>("Can_Go_This", canvas);
         Can_Go_This look = glitch.gameObject.AddComponent<Can_Go_This>();
         look.uiimage = glitch;
         glitch.material = Scene_Kit.Fill(look).material;
-        On<TapTap_Start>(canvas);
+        Scene_Kit.On<TapTap_Start>(canvas);
     }
 }

@@ -31,6 +31,12 @@ public static class Scene_Kit
         return gameObject.AddComponent<T>();
     }
 
+    /// <summary>An object named after T under the parent, holding T with its empty fields filled.</summary>
+    public static T On<T>(GameObject parent, bool active = true, params (string, int)[] sizes) where T : MonoBehaviour, new()
+    {
+        return Fill(Add<T>(typeof(T).Name, parent, active), sizes);
+    }
+
     /// <summary>
     /// Fills each empty serialized field of the behaviour (public, or marked SerializeField) with a new
     /// child named after the field: objects (with a blank Image), texts, images, buttons (each under a parent of its own

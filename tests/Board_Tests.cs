@@ -40,10 +40,6 @@ public class Board_Tests
         Test_Kit.Wait(0.5f);
     }
 
-    static void No_Exceptions()
-    {
-        Assert.DoesNotContain(Debug.Logged, line => line.Contains("Exception"));
-    }
 
     // ---------- jobs ----------
 
@@ -64,7 +60,7 @@ public class Board_Tests
         Part_Line progress = Assert.Single(Save.Load_Data_PartLine());
         Assert.Equal((0, 1, 0), (progress.Parte, progress.index, progress.end));
         Assert.False(File.Exists(Path.Combine(Test_Kit.Data, "Node.dat")));
-        No_Exceptions();
+        Test_Kit.No_Exceptions();
     }
 
     [Theory]
@@ -85,7 +81,7 @@ public class Board_Tests
         Assert.Equal(tiles.Split(' '), Game_manger.Instance.Text_List.Select(tile => tile.mess));
         Assert.Equal(part, Stroy_Line.Instance.Part);
         Assert.True(Stroy_Line.Instance.No_Damage_Shebei);
-        No_Exceptions();
+        Test_Kit.No_Exceptions();
     }
 
     [Fact]
@@ -119,7 +115,7 @@ public class Board_Tests
         Test_Kit.Click("Ctrl_This_Text/Close_Btn");
         Test_Kit.Wait(0.5f);
         Assert.Equal(-200f, panel.localPosition.y);
-        No_Exceptions();
+        Test_Kit.No_Exceptions();
     }
 
     [Fact]
@@ -137,7 +133,7 @@ public class Board_Tests
         Test_Kit.Click("1-1");
         Test_Kit.Wait(0.5f);
         Assert.Equal("我", caption.text);
-        No_Exceptions();
+        Test_Kit.No_Exceptions();
     }
 
     [Fact]
@@ -160,7 +156,7 @@ public class Board_Tests
         Test_Kit.Click("Run_Btn");
         Test_Kit.Wait(2);
         Assert.Contains("text: 这句话似乎没有任何意义", Test_Kit.Show());
-        No_Exceptions();
+        Test_Kit.No_Exceptions();
     }
 
     [Fact]
@@ -174,7 +170,7 @@ public class Board_Tests
         Save_Data data = Save.Load_Data();
         Assert.Equal(new[] { "Single 我 1-2", "Double_horizontal 移动 1-3" }, data.list.Select(tile => tile.Type + " " + tile.mess + " " + tile.y + "-" + tile.x));
         Assert.Equal((0, 1), (data.part, data.index));
-        No_Exceptions();
+        Test_Kit.No_Exceptions();
     }
 
     [Fact]
@@ -192,7 +188,7 @@ public class Board_Tests
         Assert.Equal(5, singles.childCount);
         Test_Kit.Wait(0.1f);
         Assert.Contains("tile 六 at " + Slot("六"), Test_Kit.Show());
-        No_Exceptions();
+        Test_Kit.No_Exceptions();
     }
 
     [Fact]
@@ -215,7 +211,7 @@ public class Board_Tests
         grown.SetActive(true);
         pool.lockPoolSize = true;
         Assert.Null(pool.GetPooledObject());
-        No_Exceptions();
+        Test_Kit.No_Exceptions();
     }
 
     // ---------- rules ----------
@@ -236,7 +232,7 @@ public class Board_Tests
         Test_Kit.Wait(0.5f);
         Assert.Equal(expected == "error", Game_manger.Instance.error_UI.activeSelf);
         Assert.Contains("tile " + tile + " at " + (expected == "error" ? before : expected), Test_Kit.Show());
-        No_Exceptions();
+        Test_Kit.No_Exceptions();
     }
 
     [Theory]
@@ -258,7 +254,7 @@ public class Board_Tests
         Assert.Equal(expected == "error", Game_manger.Instance.error_UI.activeSelf);
         Assert.Equal(expected == "error" ? before : expected, Tile("移动").Type + " at " + Slot("移动"));
         Assert.Contains("tile 移动 at " + Slot("移动"), Test_Kit.Show());
-        No_Exceptions();
+        Test_Kit.No_Exceptions();
     }
 
     [Fact]
@@ -272,7 +268,7 @@ public class Board_Tests
         Assert.Equal(Pos_Type.Up, Run_This.Instance.Get_Obj_Pos_Mess("箱", "我"));
         Assert.Equal(Pos_Type.Down, Run_This.Instance.Get_Obj_Pos_Mess("我", "箱"));
         Assert.Equal(Pos_Type.No, Run_This.Instance.Get_Obj_Pos_Mess("我", "查看"));
-        No_Exceptions();
+        Test_Kit.No_Exceptions();
     }
 
     [Theory]
@@ -287,7 +283,7 @@ public class Board_Tests
         Board(phrase.Select((name, x) => (Text_Type.Single, name.ToString(), 1, x)).ToArray());
         Set_Bottom.Instance.Update_This();
         Assert.Equal(caption, Set_Bottom.Instance.text.text);
-        No_Exceptions();
+        Test_Kit.No_Exceptions();
     }
 
     [Theory]
@@ -308,7 +304,7 @@ public class Board_Tests
         Test_Kit.Wait(1);
         Assert.Equal(first_line, TV_Set.Instance.Take_TV_Text.text);
         Assert.Equal(first_line == "晚上好" ? phrase.Length : 0, Game_manger.Instance.Text_List.Count);
-        No_Exceptions();
+        Test_Kit.No_Exceptions();
     }
 
     [Fact]
@@ -339,6 +335,6 @@ public class Board_Tests
         Part_Line progress = Assert.Single(Save.Load_Data_PartLine());
         Assert.Equal((3, 1, 0), (progress.Parte, progress.index, progress.end));
         Assert.True(Save.Load_Data_V());
-        No_Exceptions();
+        Test_Kit.No_Exceptions();
     }
 }

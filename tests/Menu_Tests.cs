@@ -63,10 +63,6 @@ public class Menu_Tests
         Test_Kit.Wait(1.5f);
     }
 
-    static void No_Exceptions()
-    {
-        Assert.DoesNotContain(Debug.Logged, line => line.Contains("Exception"));
-    }
 
     // ---------- jobs ----------
 
@@ -85,7 +81,7 @@ public class Menu_Tests
         Assert.Null(Commands.Find("Logo"));
         Assert.Equal(1f, Menu_Manager.Instance.Start_Game_Obj.GetComponent<Image>().color.a);
         Assert.All(Menu_Manager.Instance.texts, label => Assert.Equal(1f, label.color.a));
-        No_Exceptions();
+        Test_Kit.No_Exceptions();
     }
 
     [Fact]
@@ -101,7 +97,7 @@ public class Menu_Tests
         Assert.True(Frame_Loop.Scene_Index == 0 && cover > 0 && cover < 1, "cover " + cover);
         Test_Kit.Wait(0.2f);
         Assert.Equal(1, Frame_Loop.Scene_Index);
-        No_Exceptions();
+        Test_Kit.No_Exceptions();
     }
 
     [Fact]
@@ -122,7 +118,7 @@ public class Menu_Tests
         Test_Kit.Wait(0.5f);
         Assert.False(screen.gameObject.activeSelf);
         Assert.True(Menu_Manager.Instance.Start_Game_Obj.activeSelf);
-        No_Exceptions();
+        Test_Kit.No_Exceptions();
     }
 
     [Fact]
@@ -165,7 +161,7 @@ public class Menu_Tests
         Test_Kit.Click("Yes");
         Test_Kit.Wait(0.1f);
         Assert.Equal(1, Frame_Loop.Scene_Index);
-        No_Exceptions();
+        Test_Kit.No_Exceptions();
     }
 
     [Fact]
@@ -202,7 +198,7 @@ public class Menu_Tests
             Test_Kit.Click("No");
             Test_Kit.Wait(0.1f);
             Assert.Null(Commands.Find("KaMi"));
-            No_Exceptions();
+            Test_Kit.No_Exceptions();
         }
         finally
         {
@@ -255,7 +251,7 @@ public class Menu_Tests
         Test_Kit.Wait(0.5f);
         Assert.False(story.gameObject.activeSelf);
         Assert.True(Menu_Manager.Instance.Start_Game_Obj.activeSelf);
-        No_Exceptions();
+        Test_Kit.No_Exceptions();
     }
 
     [Fact]
@@ -274,7 +270,7 @@ public class Menu_Tests
         Test_Kit.Click("ZhiChi_Btn");
         Assert.Null(listener.GetValue(ATRewardedVideo.Instance));
         Assert.True(ATRewardedVideo.Instance.hasAdReady(Ad));
-        No_Exceptions();
+        Test_Kit.No_Exceptions();
     }
 
     [Fact]
@@ -293,7 +289,7 @@ public class Menu_Tests
         Test_Kit.Wait(3.1f);
         AntiAddictionUIKit.Startup(false, "", "");
         Assert.Contains("玩家登录后判断当前玩家可以进行游戏", Debug.Logged);
-        No_Exceptions();
+        Test_Kit.No_Exceptions();
     }
 
     static int Look()
@@ -341,7 +337,7 @@ public class Menu_Tests
             seen.Add(Look());
         }
         Assert.True(seen.Count > 1 && seen.All(look => look >= 0 && look <= 4), string.Join(",", seen));
-        No_Exceptions();
+        Test_Kit.No_Exceptions();
     }
 
     // ---------- rules ----------
@@ -360,6 +356,6 @@ public class Menu_Tests
             Test_Kit.Click("Close_Btn");
             Test_Kit.Wait(0.5f);
         }
-        No_Exceptions();
+        Test_Kit.No_Exceptions();
     }
 }

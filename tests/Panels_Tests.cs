@@ -52,10 +52,6 @@ public class Panels_Tests
         return jump;
     }
 
-    static void No_Exceptions()
-    {
-        Assert.DoesNotContain(Debug.Logged, line => line.Contains("Exception"));
-    }
 
     [Fact]
     public void Hints_Are_Free_Up_To_Five_Or_Seen_Else_Shown_With_Unlock_Or_After_Ad()
@@ -105,7 +101,7 @@ public class Panels_Tests
         Test_Kit.Wait(0.3f);
         Assert.True(Teach.Instance.teach_Objs[7].activeSelf);
         Assert.Equal(0, remind.transform.localScale.x);
-        No_Exceptions();
+        Test_Kit.No_Exceptions();
     }
 
     [Fact]
@@ -138,7 +134,7 @@ public class Panels_Tests
         Assert.False(second.Answer_Obj.activeSelf);
         Press(second.Answer);
         Assert.True(second.Answer_Obj.activeSelf);
-        No_Exceptions();
+        Test_Kit.No_Exceptions();
     }
 
     [Fact]
@@ -193,7 +189,7 @@ public class Panels_Tests
         Test_Kit.Click("Main_Btn");
         Test_Kit.Wait(0.4f);
         Assert.Equal(new Vector3(1, 1, 1), settings.TanChuang.transform.localScale);
-        No_Exceptions();
+        Test_Kit.No_Exceptions();
         Test_Kit.Click("Yes");
         Test_Kit.Wait(0.1f);
         Assert.Equal(0, Frame_Loop.Scene_Index);
@@ -243,7 +239,7 @@ public class Panels_Tests
         Test_Kit.Wait(0.3f);
         Assert.Equal(-1000, panel.transform.localPosition.y);
         Assert.False(panel.activeSelf);
-        No_Exceptions();
+        Test_Kit.No_Exceptions();
     }
 
     [Fact]
@@ -280,7 +276,7 @@ public class Panels_Tests
         Assert.True(marks.Objs_Ends[1].activeSelf);
         Assert.False(marks.Parte_Line1[1].activeSelf);
         Assert.False(marks.Objs_Ends[0].activeSelf);
-        No_Exceptions();
+        Test_Kit.No_Exceptions();
     }
 
     [Fact]
@@ -311,7 +307,7 @@ public class Panels_Tests
         Test_Kit.Wait(18);
         Assert.True(Stroy_Line.Instance.Take_Obj.activeSelf);
         Assert.Equal(colours.Takeing_Color, Camera.main.backgroundColor);
-        No_Exceptions();
+        Test_Kit.No_Exceptions();
     }
 
     [Fact]
@@ -339,7 +335,7 @@ public class Panels_Tests
         Assert.Contains("text: 已经这样做", Test_Kit.Show());
         Assert.False(music.audioSource.isPlaying);
         Assert.Null(music.audioSource.clip);
-        No_Exceptions();
+        Test_Kit.No_Exceptions();
     }
 
     [Fact]
@@ -367,7 +363,7 @@ public class Panels_Tests
         Assert.Contains("tile 查看 at", shown);
         Assert.Equal(2, shown.Split("tile 我 at").Length - 1);
         Assert.Equal(2, shown.Split("tile 移动 at").Length - 1);
-        No_Exceptions();
+        Test_Kit.No_Exceptions();
     }
 
     [Fact]
@@ -385,6 +381,6 @@ public class Panels_Tests
         Assert.False(error.activeSelf);
         show.Set_Change_Obj();
         Assert.True(error.activeSelf);
-        No_Exceptions();
+        Test_Kit.No_Exceptions();
     }
 }

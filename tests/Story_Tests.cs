@@ -69,10 +69,6 @@ public class Story_Tests
         Test_Kit.Wait(0.5f);
     }
 
-    static void No_Exceptions()
-    {
-        Assert.DoesNotContain(Debug.Logged, line => line.Contains("Exception") && !line.Contains(Known_Fault));
-    }
 
     static bool Marked(int part, int index, int end)
     {
@@ -132,7 +128,7 @@ public class Story_Tests
         shown = Wait_For("jieju_Index: 结局  6");
         Assert.Contains("jieju_Titl: 现实中的现实", shown);
         Assert.True(Marked(0, 0, 6));
-        No_Exceptions();
+        Test_Kit.No_Exceptions(Known_Fault);
     }
 
     // Job 16: a call's one- and two-button replies, its return through Go_Back_One, and the next call.
@@ -154,7 +150,7 @@ public class Story_Tests
         Test_Kit.Click("Change_Two_BTn");
         Wait_For("text: 我来到了工作间");
         Assert.False(Stroy_Line.Instance.Take_Obj.activeSelf);
-        No_Exceptions();
+        Test_Kit.No_Exceptions(Known_Fault);
     }
 
     // Rule: the quiz (entries 17-19; right answers 114, 2035, 2) sets Answer_Results; only entry 20 marks 4-2.
@@ -186,7 +182,7 @@ public class Story_Tests
         Wait_For("text: 我无奈的将电话放下");
         Assert.Equal(right, Stroy_Line.Instance.Answer_Results);
         Assert.Equal(right && line == 13, Marked(4, 2, 0));
-        No_Exceptions();
+        Test_Kit.No_Exceptions(Known_Fault);
     }
 
     // Job 17: the lighthouse climb types long texts, Next goes on, step 6 and 23 choose, and the chain ends in ending 9.
@@ -214,7 +210,7 @@ public class Story_Tests
         string shown = Wait_For("jieju_Index: 结局  9");
         Assert.Contains("jieju_Titl: 溺水的海鸥", shown);
         Assert.True(Marked(0, 0, 9));
-        No_Exceptions();
+        Test_Kit.No_Exceptions(Known_Fault);
     }
 
     // Rule: Take_Ctrl's choices: step 6 leads to 7 or 23, step 23's first choice to 7 (its second: the test above).
@@ -236,7 +232,7 @@ public class Story_Tests
         }
         Wait_For(shown);
         Assert.False(Take_Ctrl.Instance.Long_Text_Change.activeSelf);
-        No_Exceptions();
+        Test_Kit.No_Exceptions(Known_Fault);
     }
 
     // Job 18: broadcasts type line by line, tiles come to the TV row, 特大新闻 plays the next take; takes 4 and 6 close the TV.
@@ -272,7 +268,7 @@ public class Story_Tests
         Assert.False(Game_manger.Instance.TV_Obj.activeSelf);
         Assert.False(Game_manger.Instance.Is_TV_ing);
         Assert.Equal(5, Stroy_Line.Instance.Part);
-        No_Exceptions();
+        Test_Kit.No_Exceptions(Known_Fault);
     }
 
     // Job 19: cover, pages with Next and Back, Close to (5,8) then (5,4), and read-only mode closing after page 4.
@@ -323,7 +319,7 @@ public class Story_Tests
         Assert.False(file.Back_Btn.Click());
         Wait_For("text: 可我看向这里", 10);
         Assert.False(file.gameObject.activeSelf);
-        No_Exceptions();
+        Test_Kit.No_Exceptions(Known_Fault);
     }
 
     // Rule: a page whose file date matches the clock set in the story hands over to its line after 2 s.
@@ -358,7 +354,7 @@ public class Story_Tests
             Wait_For(line, 3);
             Assert.False(file.gameObject.activeSelf);
         }
-        No_Exceptions();
+        Test_Kit.No_Exceptions(Known_Fault);
     }
 
     // Job 20: 查看报纸 opens the newspaper; closing it starts line (6,29).
@@ -377,7 +373,7 @@ public class Story_Tests
         Assert.False(paper.gameObject.activeSelf);
         Assert.True(paper.Old_Text.activeSelf);
         Wait_For("tile 照片");
-        No_Exceptions();
+        Test_Kit.No_Exceptions(Known_Fault);
     }
 
     // Job 21: ending 2 (idling at the lighthouse) shows its screen; Back_Node plays an ad and reloads its chapter; Menu loads scene 0.
@@ -433,6 +429,6 @@ public class Story_Tests
             Stroy_Line.Instance.Go_Next(again);
         }
         Wait_For(shown);
-        No_Exceptions();
+        Test_Kit.No_Exceptions(Known_Fault);
     }
 }

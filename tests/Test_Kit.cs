@@ -38,6 +38,12 @@ public static class Test_Kit
         return Commands.Show();
     }
 
+    /// <summary>No exception was logged, but for the one named as allowed.</summary>
+    public static void No_Exceptions(string allowed = null)
+    {
+        Assert.DoesNotContain(Debug.Logged, line => line.Contains("Exception") && (allowed == null || !line.Contains(allowed)));
+    }
+
     public static T Get<T>(string name) where T : Component
     {
         return Commands.Find(name).GetComponent<T>();
