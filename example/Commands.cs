@@ -7,6 +7,7 @@ using UnityEngine.UI;
 
 /// <summary>
 /// The player's typed commands: click NAME, type NAME TEXT, key Space, wait SECONDS, show.
+/// A tile is named by its text, or by TEXT@SLOT with the slot that show prints for it; type sets a scrollbar's value too.
 /// </summary>
 public static class Commands
 {
@@ -24,10 +25,16 @@ public static class Commands
             case "click":
                 return Click(line.Trim().Substring(6)) ? "" : "no active button " + line.Trim().Substring(6) + "\n";
             case "type":
+                Scrollbar bar = Find(words[1])?.GetComponent<Scrollbar>();
+                if (bar != null)
+                {
+                    bar.value = float.Parse(words[2], CultureInfo.InvariantCulture);
+                    return "";
+                }
                 InputField field = Find(words[1])?.GetComponent<InputField>();
                 if (field == null)
                 {
-                    return "no input field " + words[1] + "\n";
+                    return "no input field or scrollbar " + words[1] + "\n";
                 }
                 field.text = words.Length > 2 ? words[2] : "";
                 return "";
@@ -41,10 +48,10 @@ public static class Commands
             case "show":
                 return Show();
         }
-        return "commands: click NAME, type NAME TEXT, key Space, wait SECONDS, show\n";
+        return "commands: click NAME, click TEXT@SLOT, type NAME TEXT, type NAME VALUE, key Space, wait SECONDS, show\n";
     }
 
-    /// <summary>Clicks an active button by its object's name (or Ancestor/Child), else a tile by its text.</summary>
+    /// <summary>Clicks an active button by its object's name (or Ancestor/Child), else a tile by its text or TEXT@SLOT.</summary>
     public static bool Click(string name)
     {
         Button button = Find(name)?.GetComponent<Button>();
@@ -52,10 +59,12 @@ public static class Commands
         {
             return button.Click();
         }
+        string[] text_slot = name.Split('@');
         foreach (GameObject gameObject in Frame_Loop.Objects.ToArray())
         {
             Set_Text tile = gameObject.GetComponent<Set_Text>();
-            if (tile != null && gameObject.activeInHierarchy && tile.mess.text.Replace("\n", "") == name)
+            if (tile != null && gameObject.activeInHierarchy && tile.mess.text.Replace("\n", "") == text_slot[0]
+                && (text_slot.Length == 1 || Slot_Of(gameObject.transform.position) == text_slot[1]))
             {
                 return tile.Button_Set.Click();
             }

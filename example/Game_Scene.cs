@@ -94,10 +94,15 @@ public static class Game_Scene
         TV_Set tv = Scene_Kit.On<TV_Set>(canvas, false);
         tv.TV_Mess = tv_buttons.gameObject;
         tv.Old_Shape = shape.gameObject;
-        tv.Old_text = Scene_Kit.Make("Old_text", canvas);
+        // The TV, the archive and the newspaper hide the story's text while they are open.
+        tv.Old_text = story.text.gameObject;
         game.TV_Obj = tv.gameObject;
-        game.File_Obj = Scene_Kit.On<File_Set>(canvas, false).gameObject;
-        game.newspaper_Obj = Scene_Kit.On<New_Spaper>(canvas, false, ("images", 2), ("texts", 2)).gameObject;
+        File_Set file = Scene_Kit.On<File_Set>(canvas, false);
+        file.Old_Text = story.text.gameObject;
+        game.File_Obj = file.gameObject;
+        New_Spaper paper = Scene_Kit.On<New_Spaper>(canvas, false, ("images", 2), ("texts", 2));
+        paper.Old_Text = story.text.gameObject;
+        game.newspaper_Obj = paper.gameObject;
         game.error_UI = Scene_Kit.Make("error_UI", canvas, false);
         game.Dont_Move_Everyting = Scene_Kit.Make("Dont_Move_Everyting", canvas, false);
         Scene_Kit.Fill(game);

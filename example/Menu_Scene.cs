@@ -114,7 +114,9 @@ public static class Menu_Scene
         menu.Stroy_Show_UI = story.gameObject;
         Scene_Kit.Fill(menu);
 
-        // GushiXian colours the chosen line's button: each B button calls Do_Nice_Index, as the scene's click events would.
+        // GushiXian draws the review's lines and colours the chosen line's button. The scene's click events, which
+        // run before the listeners that the code adds in Start: each B button hides Lock_This and calls Do_Nice_Index,
+        // Stroy_Line_Btn shows GushiXian and Close_Btn hides it.
         GushiXian lines = Scene_Kit.Add<GushiXian>("GushiXian", story.gameObject);
         lines.Btns = new[] { story.B1, story.B2, story.B3, story.B4, story.B5, story.B6, story.B7, story.B8, story.B9, story.B10 };
         lines.objs = new GameObject[10];
@@ -126,11 +128,26 @@ public static class Menu_Scene
             lines.objs[i] = lines.Btns[i].gameObject;
             lines.images[i] = lines.Btns[i].GetComponent<Image>();
             lines.texts[i] = Label(lines.Btns[i]);
-            lines.Btns[i].onClick.AddListener(() => lines.Do_Nice_Index(index));
+            lines.images[i].color = lines.texts[i].color = Clear;
+            lines.Btns[i].onClick.AddListener(() =>
+            {
+                story.Lock_This.SetActive(false);
+                lines.Do_Nice_Index(index);
+            });
         }
         lines.Normal_Color = Color.white;
         lines.No_Color = Grey;
         Scene_Kit.Fill(lines, ("Line1s", 9));
+        // Show_This grows the lines from nothing: Line1s along x, Line2s along y.
+        System.Array.ForEach(lines.Line1s, line => line.transform.localScale = new Vector3(0, 1, 1));
+        lines.Line2s.transform.localScale = new Vector3(1, 0, 1);
+        menu.Stroy_Line_Btn.onClick.AddListener(() =>
+        {
+            lines.gameObject.SetActive(true);
+            lines.Show_This();
+            lines.Start_Line();
+        });
+        story.Close_Btn.onClick.AddListener(lines.Hide_All_Am);
 
         Scene_Kit.On<QQ>(canvas);
         Image glitch = Scene_Kit.Add<Image>("Can_Go_This", canvas);

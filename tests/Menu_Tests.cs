@@ -237,6 +237,10 @@ public class Menu_Tests
         Test_Kit.Click("B2");
         Test_Kit.Wait(0.3f);
         Assert.Equal(("主线 2", "", true), (story.Change_Text.text, story.Take_UI.text, story.Lock_This.activeSelf));
+        Test_Kit.Click("B1");
+        Test_Kit.Wait(0.3f);
+        Assert.Equal(("主线 1", false), (story.Change_Text.text, story.Lock_This.activeSelf));
+        Assert.StartsWith("当我醒来时", story.Take_UI.text);
         Test_Kit.Click("B5");
         Test_Kit.Wait(0.3f);
         Assert.StartsWith("当我醒来时", story.Take_UI.text);
@@ -311,18 +315,17 @@ public class Menu_Tests
         Test_Kit.Wait(2.2f);
         Assert.Equal(0f, qq.color.a);
 
+        // Opening the review grows the lines and draws the line buttons; B3 colours its own; closing fades them.
         Test_Kit.Click("Stroy_Line_Btn");
-        Test_Kit.Wait(0.5f);
+        GushiXian lines = Test_Kit.Get<GushiXian>("GushiXian");
+        Assert.Equal((0f, 0f, 0f), (lines.Line1s[0].transform.localScale.x, lines.Line2s.transform.localScale.y, lines.images[0].color.a));
+        Test_Kit.Wait(0.6f);
+        Assert.Equal((1f, 3.3f, 1f), (lines.Line1s[0].transform.localScale.x, lines.Line2s.transform.localScale.y, lines.images[0].color.a));
         Test_Kit.Click("B3");
         Test_Kit.Wait(0.5f);
-        GushiXian lines = Test_Kit.Get<GushiXian>("GushiXian");
         Assert.Equal((Color.white, Color.white), (lines.texts[2].color, lines.images[2].color));
         Assert.All(lines.texts.Where((text, i) => i != 2), text => Assert.Equal(lines.No_Color, text.color));
-        lines.Line1s[0].transform.localScale = new Vector3(0, 1, 1);
-        lines.Show_This();
-        Test_Kit.Wait(0.6f);
-        Assert.Equal((1f, 3.3f), (lines.Line1s[0].transform.localScale.x, lines.Line2s.transform.localScale.y));
-        lines.Hide_All_Am();
+        Test_Kit.Click("Close_Btn");
         Test_Kit.Wait(0.7f);
         Assert.False(lines.gameObject.activeSelf);
         Assert.Equal(0f, lines.images[2].color.a);

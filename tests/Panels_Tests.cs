@@ -157,8 +157,8 @@ public class Panels_Tests
         Test_Kit.Click("On_Btn");
         Assert.True(sound.Chose_Music_UI[0].activeSelf && !sound.Chose_Music_UI[1].activeSelf);
         Assert.True(music.bgm_audio.isPlaying);
-        sound.musci_bar.value = 0.25f;
-        sound.bgm_bar.value = 0.5f;
+        Commands.Run("type musci_bar 0.25");
+        Commands.Run("type bgm_bar 0.5");
         Assert.Equal(0.25f, music.audioSource.volume);
         Assert.Equal(0.5f, music.bgm_audio.volume);
         Press(sound.Close_Btn);

@@ -61,10 +61,10 @@ public class Story_Tests
         Test_Kit.Wait(1);
     }
 
-    /// <summary>Clicks the tile in a board slot (row-column), then the slot to move it to.</summary>
-    static void Move(int row, int column, string to)
+    /// <summary>Clicks a tile by TEXT@SLOT, then the slot to move it to.</summary>
+    static void Move(string tile, string to)
     {
-        Assert.True(Game_manger.Instance.Get_This_Obj_Pos(row - 1, column - 1).Obj.GetComponent<Set_Text>().Button_Set.Click());
+        Test_Kit.Click(tile);
         Test_Kit.Click(to);
         Test_Kit.Wait(0.5f);
     }
@@ -110,8 +110,8 @@ public class Story_Tests
         Say("我移动卧", "我走向卧室");
         Say("我查柜", "发现里面有很多衣服");
         // 白黑白黑黑 on the top row becomes 黑白白黑黑.
-        Move(1, 4, "1-7");
-        Move(1, 1, "1-4");
+        Move("黑@1-4", "1-7");
+        Move("白@1-1", "1-4");
         Test_Kit.Click("Run_Btn");
         shown = Wait_For("text: 这才发现衣服上的图案组合起来，是一个台灯");
         Assert.DoesNotContain("tile 黑", shown);
@@ -277,11 +277,11 @@ public class Story_Tests
     {
         Load(4, 5, 3);
         File_Set file = Game_manger.Instance.File_Obj.GetComponent<File_Set>();
-        Wait_For("text: 将他们捡起查阅");
         Click_When("Next", file.Next_Btn);
         Assert.False(file.Back_Btn.Click());
         string shown = Wait_For("Biaotou: 实验对象:  3号实验员");
         Assert.Contains("Date: 日期:2035.11.4", shown);
+        Assert.DoesNotContain("text: ", shown);
         Click_When("Next", file.Next_Btn);
         Wait_For("Biaotou: 实验对象:  4号实验员");
         Click_When("Back", file.Back_Btn);
