@@ -25,13 +25,14 @@ public static class Commands
             case "click":
                 return Click(line.Trim().Substring(6)) ? "" : "no active button " + line.Trim().Substring(6) + "\n";
             case "type":
-                Scrollbar bar = Find(words[1])?.GetComponent<Scrollbar>();
+                GameObject target = Find(words[1]);
+                Scrollbar bar = target?.GetComponent<Scrollbar>();
                 if (bar != null)
                 {
                     bar.value = float.Parse(words[2], CultureInfo.InvariantCulture);
                     return "";
                 }
-                InputField field = Find(words[1])?.GetComponent<InputField>();
+                InputField field = target?.GetComponent<InputField>();
                 if (field == null)
                 {
                     return "no input field or scrollbar " + words[1] + "\n";

@@ -61,7 +61,7 @@ public class Story_Tests
         Test_Kit.Wait(1);
     }
 
-    /// <summary>Clicks a tile by TEXT@SLOT, then the slot to move it to.</summary>
+    /// <summary>Clicks a tile (by its text or TEXT@SLOT), then the slot to move it to.</summary>
     static void Move(string tile, string to)
     {
         Test_Kit.Click(tile);
@@ -84,9 +84,7 @@ public class Story_Tests
         Test_Kit.Click("Run_Btn");
         Wait_For("tile 角落 at 1-1");
         Test_Kit.Wait(1);
-        Test_Kit.Click("角落");
-        Test_Kit.Click("2-6");
-        Test_Kit.Wait(0.5f);
+        Move("角落", "2-6");
         Test_Kit.Click("Run_Btn");
         string shown = Wait_For("text: 发现了一把 钥匙");
         Assert.Contains("tile 钥匙", shown);
@@ -118,9 +116,7 @@ public class Story_Tests
         Test_Kit.Wait(1);
         Test_Kit.Click("柜");
         Test_Kit.Click("1-1");
-        Test_Kit.Click("台灯");
-        Test_Kit.Click("2-5");
-        Test_Kit.Wait(0.5f);
+        Move("台灯", "2-5");
         Test_Kit.Click("Run_Btn");
         Wait_For("text: 我摸索着走到卧室");
         Assert.False(Stroy_Line.Instance.Deng);
@@ -244,9 +240,7 @@ public class Story_Tests
         string shown = Wait_For("tile 大 at TV-4");
         Assert.Contains("Take_TV_Text: 因为寒潮要来了", shown);
         Assert.Contains("tile 特 at TV-1", shown);
-        Test_Kit.Click("闻");
-        Test_Kit.Click("x-6");
-        Test_Kit.Wait(0.5f);
+        Move("闻", "x-6");
         Test_Kit.Click("新");
         Test_Kit.Click("x-5");
         Wait_For("Take_TV_Text:  现在插播一条紧急新闻 ");
