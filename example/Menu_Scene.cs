@@ -64,7 +64,7 @@ public static class Menu_Scene
         menu.ZhiChi_Btn = Menu_Button("ZhiChi_Btn", hub);
         menu.Start_Game_Obj = menu.Start_Game.transform.parent.gameObject;
         menu.TimeLine_Obj = menu.Time_Line_Btn.transform.parent.gameObject;
-        // Hide_All_Obj hides Stroy_Obj and Init_Am shows Stroy_Nice_Obj: one item, or the button would not come back.
+        // Stroy_Obj and Stroy_Nice_Obj: the one story item, which Init_Am shows and Hide_All_Am hides.
         menu.Stroy_Obj = menu.Stroy_Nice_Obj = menu.Stroy_Line_Btn.transform.parent.gameObject;
         menu.Nice_obj = menu.ZhiChi_Btn.transform.parent.gameObject;
         menu.Start_button_Text = Label(menu.Start_Game);
@@ -115,7 +115,7 @@ public static class Menu_Scene
         Scene_Kit.Fill(menu);
 
         // GushiXian draws the review's lines and colours the chosen line's button. The scene's click events, which
-        // run before the listeners that the code adds in Start: each B button hides Lock_This and calls Do_Nice_Index,
+        // run before the listeners that the code adds in Start: each B button calls Do_Nice_Index,
         // Stroy_Line_Btn shows GushiXian and Close_Btn hides it.
         GushiXian lines = Scene_Kit.Add<GushiXian>("GushiXian", story.gameObject);
         lines.Btns = new[] { story.B1, story.B2, story.B3, story.B4, story.B5, story.B6, story.B7, story.B8, story.B9, story.B10 };
@@ -129,11 +129,7 @@ public static class Menu_Scene
             lines.images[i] = lines.Btns[i].GetComponent<Image>();
             lines.texts[i] = Label(lines.Btns[i]);
             lines.images[i].color = lines.texts[i].color = Clear;
-            lines.Btns[i].onClick.AddListener(() =>
-            {
-                story.Lock_This.SetActive(false);
-                lines.Do_Nice_Index(index);
-            });
+            lines.Btns[i].onClick.AddListener(() => lines.Do_Nice_Index(index));
         }
         lines.Normal_Color = Color.white;
         lines.No_Color = Grey;

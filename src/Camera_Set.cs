@@ -7,6 +7,7 @@ public class Camera_Set : MonoBehaviour
     public Camera camera;
     public static Camera_Set instance;
     private Vector3 camPOS;
+    private Coroutine shaking;
     /// <summary>
     /// Shake state is static so ShakeFor can be called without the instance.
     /// </summary>
@@ -48,8 +49,13 @@ public class Camera_Set : MonoBehaviour
 
         if (started)
         {
-            // Clearing started right away means one ShakeFor starts exactly one timer.
-            StartCoroutine(WaitForSecond(seconds)); //震动结束
+            // Clearing started right away means one ShakeFor starts exactly one timer; a newer shake
+            // replaces the earlier one's timer.
+            if (shaking != null)
+            {
+                StopCoroutine(shaking);
+            }
+            shaking = StartCoroutine(WaitForSecond(seconds)); //震动结束
             started = false;
         }
     }

@@ -22,6 +22,8 @@ public class Ctrl_This_Text : MonoBehaviour
         });
         Close_Btn.onClick.AddListener(()=>{
                         gameObject.transform.DOLocalMoveY(-200f, 0.3f);
+                        Set_Bottom.Instance.Show();
+                        Set_Bottom.Instance.Update_This();
         });
     }
     public void Set_H_V(string h)

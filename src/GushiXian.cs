@@ -89,6 +89,10 @@ public class GushiXian : MonoBehaviour
                 }
             }
         }
+        foreach (Image item in images)
+        {
+            item.DOColor(No_Color, 0f);
+        }
     }
 
     void Update()

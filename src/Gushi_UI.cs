@@ -97,6 +97,7 @@ public class Gushi_UI : MonoBehaviour
 
     public void Unlock_max()
     {
+        Hide_All();
         Unlock_Part(Get_Max_Num());
     }
 
@@ -128,6 +129,7 @@ public class Gushi_UI : MonoBehaviour
             Main = 1;
             Index = 0;
             Ctrl_Take(Get_Stroy(Main, Index));
+            Lock_This.gameObject.SetActive(false);
             Now_Index = 2;
             Change_Text.text = "主线 1";
             Move_Index(0);
@@ -145,6 +147,7 @@ public class Gushi_UI : MonoBehaviour
             if (Get_This_Jieju(2)==true)
             {
                 Ctrl_Take(Get_Stroy(Main, Index));
+                Lock_This.gameObject.SetActive(false);
             }
             else
             {
@@ -163,6 +166,7 @@ public class Gushi_UI : MonoBehaviour
             if (Get_This_Jieju(3) == true)
             {
                 Ctrl_Take(Get_Stroy(Main, Index));
+                Lock_This.gameObject.SetActive(false);
             }
             else
             {
@@ -182,6 +186,7 @@ public class Gushi_UI : MonoBehaviour
             if (Get_This_Jieju(4) == true)
             {
                 Ctrl_Take(Get_Stroy(Main, Index));
+                Lock_This.gameObject.SetActive(false);
             }
             else
             {
@@ -201,6 +206,7 @@ public class Gushi_UI : MonoBehaviour
             if (Get_This_Jieju(5) == true)
             {
                 Ctrl_Take(Get_Stroy(Main, Index));
+                Lock_This.gameObject.SetActive(false);
             }
             else
             {
@@ -219,6 +225,7 @@ public class Gushi_UI : MonoBehaviour
             if (Get_This_Jieju(6) == true)
             {
                 Ctrl_Take(Get_Stroy(Main, Index));
+                Lock_This.gameObject.SetActive(false);
             }
             else
             {
@@ -238,6 +245,7 @@ public class Gushi_UI : MonoBehaviour
             if (Get_This_Jieju(7) == true)
             {
                 Ctrl_Take(Get_Stroy(Main, Index));
+                Lock_This.gameObject.SetActive(false);
             }
             else
             {
@@ -257,6 +265,7 @@ public class Gushi_UI : MonoBehaviour
             if (Get_This_Jieju(8) == true)
             {
                 Ctrl_Take(Get_Stroy(Main, Index));
+                Lock_This.gameObject.SetActive(false);
             }
             else
             {
@@ -276,6 +285,7 @@ public class Gushi_UI : MonoBehaviour
             if (Get_This_Jieju(9) == true)
             {
                 Ctrl_Take(Get_Stroy(Main, Index));
+                Lock_This.gameObject.SetActive(false);
             }
             else
             {
@@ -295,6 +305,7 @@ public class Gushi_UI : MonoBehaviour
             if (Get_This_Jieju(10) == true)
             {
                 Ctrl_Take(Get_Stroy(Main, Index));
+                Lock_This.gameObject.SetActive(false);
             }
             else
             {

@@ -154,6 +154,7 @@ public class Menu_Manager : MonoBehaviour,ATSDKInitListener,ATRewardedVideoListe
         Start_Game_Obj.GetComponent<Image>().DOFade(0f,time);
         TimeLine_Obj.GetComponent<Image>().DOFade(0f,time);
         Stroy_Obj.GetComponent<Image>().DOFade(0f,time);
+        Stroy_Nice_Obj.GetComponent<Image>().DOFade(0f,time);
         Nice_obj.GetComponent<Image>().DOFade(0f,time).OnComplete(() =>
         {
             Hide_All_Obj();
@@ -169,6 +170,7 @@ public class Menu_Manager : MonoBehaviour,ATSDKInitListener,ATRewardedVideoListe
         Start_Game_Obj.SetActive(false);
         TimeLine_Obj.SetActive(false);
         Stroy_Obj.SetActive(false);
+        Stroy_Nice_Obj.SetActive(false);
         Nice_obj.SetActive(false);
     }
 

@@ -46,6 +46,7 @@ public class MusicCtrl : MonoBehaviour
             audioSource.clip = null;
             audioSource.clip = clip[index];
             audioSource.Play();
+            CancelInvoke("End_Audio");
         }
         catch
         {
@@ -67,7 +68,9 @@ public class MusicCtrl : MonoBehaviour
         audioSource.clip = null;
         audioSource.clip = clip[index];
         audioSource.Play();
-        // Invoke calls End_Audio by name, so renaming that method stops the timed stop.
+        // Invoke calls End_Audio by name, so renaming that method stops the timed stop. An earlier
+        // clip's pending stop is cancelled first, so it cannot cut this one short.
+        CancelInvoke("End_Audio");
         Invoke("End_Audio",time_end);
     }
 

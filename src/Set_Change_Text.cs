@@ -133,6 +133,7 @@ public class Set_Change_Text : MonoBehaviour, ATRewardedVideoListener
 	public List<string[]> list = new List<string[]>();
 
 	public Material material;
+	Tweener texiao;
 
 	public int Line_index;
 
@@ -813,11 +814,15 @@ public class Set_Change_Text : MonoBehaviour, ATRewardedVideoListener
 	/// </summary>
 	public void Start_TeXiao()
 	{
-		material.DOFloat(20,"_GlitchAmount",5).OnComplete(()=>{});
+		texiao = material.DOFloat(20,"_GlitchAmount",5).OnComplete(()=>{});
 	}
 
 	public void End_Texiao()
 	{
+		if (texiao != null)
+		{
+			texiao.Kill();
+		}
 		material.DOFloat(0,"_GlitchAmount",0);
 	}
 

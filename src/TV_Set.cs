@@ -15,6 +15,7 @@ public class TV_Set : MonoBehaviour
     public GameObject TV_Mess, Old_text;
     public static TV_Set Instance;
     Coroutine coroutine;
+    Tweener typing;
     public GameObject Old_Shape;
     public int TV_index;
     public bool is_Tving;
@@ -155,6 +156,10 @@ public class TV_Set : MonoBehaviour
         {
             StopCoroutine(coroutine);
         }
+        if (typing != null)
+        {
+            typing.Kill();
+        }
 
         // Reads the index back from Game_manger, which was just set to lien_index on the line
         // above.
@@ -170,7 +175,7 @@ public class TV_Set : MonoBehaviour
         for (int i = 0; i < takes.Length; i++)
         {
             Take_TV_Text.text = "";
-            Take_TV_Text.DOText(takes[i], 0.8f).OnComplete(() => { });
+            typing = Take_TV_Text.DOText(takes[i], 0.8f).OnComplete(() => { });
             yield return new WaitForSeconds(1.7f);
         }
 

@@ -46,7 +46,7 @@ public abstract class TapTap_Set
     private void InitUp()
     {
         TapLogin.Init(_clientID);
-        AntiAddictionUIKit.Init(_clientID, _useTimeLimit, _usePaymentLimit, _showSwitchAccount,
+        AntiAddictionUIKit.Init(_clientID, _useTapIdentityLogin, _useTimeLimit, _showSwitchAccount,
             (AntiAddictionCallbackData antiAddictionCallbackData) =>
             {
                 var code = antiAddictionCallbackData.code;
@@ -132,6 +132,7 @@ public abstract class TapTap_Set
             catch (Exception)
             {
                 Application.Quit();
+                return;
             }
         }
 

@@ -445,9 +445,7 @@ public class Time_UI_Set : MonoBehaviour
             Game_manger.Load_Part_Main = 0;
             Game_manger.Load_Part_Index = 0;
             Game_manger.Load_Part_Part = 0;
-            // Chapter 0 uses > 0 while every other chapter uses >=, so chapter 0 needs some
-            // progress past it before it can load.
-            if (Get_Max() >0)
+            if (Get_Max() >= 0)
             {
                 Load_obj.gameObject.SetActive(true);
 

@@ -184,14 +184,17 @@ namespace Plugins.AntiAddictionUIKit
     public static class AntiAddictionUIKit
     {
         private static Action<AntiAddictionCallbackData> callback;
+        public static bool Use_Tap_Login;
 
         /// <summary>
-        /// Keeps the callback for Startup; the exception callback is never called.
+        /// Keeps the callback for Startup, and the identity-login choice for the tests to read; the
+        /// exception callback is never called.
         /// </summary>
-        public static void Init(string clientId, bool useTimeLimit, bool usePaymentLimit, bool showSwitchAccount,
+        public static void Init(string clientId, bool useTapLogin, bool useTimeLimit, bool showSwitchAccount,
             Action<AntiAddictionCallbackData> callback, Action<Exception> exceptionCallback)
         {
             AntiAddictionUIKit.callback = callback;
+            Use_Tap_Login = useTapLogin;
         }
 
         /// <summary>

@@ -419,6 +419,11 @@ namespace UnityEngine
         {
             Frame_Loop.Invokes.Add(new Frame_Loop.Pending_Invoke { Owner = this, Method = methodName, Time = Frame_Loop.Time + time });
         }
+
+        public void CancelInvoke(string methodName)
+        {
+            Frame_Loop.Invokes.RemoveAll(invoke => invoke.Owner == this && invoke.Method == methodName);
+        }
     }
 
     public class WaitForSeconds

@@ -115,6 +115,8 @@ public class Board_Tests
         Test_Kit.Click("Ctrl_This_Text/Close_Btn");
         Test_Kit.Wait(0.5f);
         Assert.Equal(-200f, panel.localPosition.y);
+        // The caption that the panel hid comes back: the lower character of the upright 动移.
+        Assert.Contains("text: 移\n", Test_Kit.Show());
         Test_Kit.No_Exceptions();
     }
 

@@ -241,10 +241,11 @@ public class Menu_Tests
         Test_Kit.Wait(0.3f);
         Assert.Equal(("主线 1", false), (story.Change_Text.text, story.Lock_This.activeSelf));
         Assert.StartsWith("当我醒来时", story.Take_UI.text);
+        Test_Kit.Click("B2");
         Test_Kit.Click("B5");
         Test_Kit.Wait(0.3f);
         Assert.StartsWith("当我醒来时", story.Take_UI.text);
-        Assert.Equal("主线 5", story.Change_Text.text);
+        Assert.Equal(("主线 5", false), (story.Change_Text.text, story.Lock_This.activeSelf));
         Assert.False(story.Back_Btn.gameObject.activeInHierarchy);
         Test_Kit.Click("Next_btn");
         Test_Kit.Wait(0.3f);
@@ -287,6 +288,9 @@ public class Menu_Tests
         Test_Kit.Wait(0.2f);
         Assert.Equal("初始化成功", status.text);
         Assert.True(TapLogin.GetAccessToken().IsCompletedSuccessfully);
+
+        // FangchenMi asks the kit for the identity login.
+        Assert.True(AntiAddictionUIKit.Use_Tap_Login);
 
         // TapTap_S starts the kit 3 s after its Start and enters the game on LOGIN_SUCCESS.
         Commands.Find("Canvas").AddComponent<TapTap_S>();
