@@ -115,6 +115,8 @@ public class Game_manger :MonoBehaviour {
 
     public void Show_error_UI()
     {
+        // A refused move leaves the held tile where it was, so its cells count as taken again.
+        No_pos_null();
         error_UI.SetActive(true);
     }
 
@@ -298,8 +300,8 @@ public class Game_manger :MonoBehaviour {
 
     /// <summary>
     /// A vertical tile needs the cell in the other row to be empty, and no horizontal tile may
-    /// start one column to the left there. A horizontal tile only checks that row 1, column x+1 is
-    /// free, whatever the row y is.
+    /// start one column to the left there. A horizontal tile checks that column x+1 of its row y is
+    /// free.
     /// </summary>
     public bool How_Can_Replace_V(int y, int x,Text_Type type) {
         if (type == Text_Type.Double_vertical) {
@@ -327,7 +329,7 @@ public class Game_manger :MonoBehaviour {
             return true;
         } else {
 
-            if (Get_This_Obj_Pos(1, x + 1) != null) {
+            if (Get_This_Obj_Pos(y, x + 1) != null) {
                 return false;
             }
         }
@@ -929,7 +931,7 @@ public class Game_manger :MonoBehaviour {
         print("长度是" + lenth);
         // The start x moves left as the laid-out width grows, so longer rows stay roughly centred.
         // Example: three singles give a width of 180 and a start of 430.
-        if (lenth > 0 && lenth <= 90) {
+        if (lenth >= 0 && lenth <= 90) {
             init_pos = 450;
         } else if (lenth > 90 && lenth <= 120) {
             init_pos = 450;

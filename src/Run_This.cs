@@ -127,8 +127,7 @@ public class Run_This : MonoBehaviour
 
 
     /// <summary>
-    /// Row y == 0 version of Get_Run_Text; vertical double tiles still add their second character
-    /// here, not their first.
+    /// Row y == 0 version of Get_Run_Text; vertical double tiles add their first character here.
     /// </summary>
     public string Get_One_Run_Text()
     {
@@ -151,7 +150,7 @@ public class Run_This : MonoBehaviour
                 {
                     string resoult = move[i].mess.Replace(" ", "");
                     resoult.Substring(0, 1);
-                    string a = resoult.Substring(1, 1);
+                    string a = resoult.Substring(0, 1);
                     messy += a;
                 }
             }
@@ -236,9 +235,7 @@ public class Run_This : MonoBehaviour
         List<Text_Obj> list = Game_manger.Instance.Text_List;
         for (int i = 0; i < list.Count; i++)
         {
-            // The bounds use the tile's index i in Text_List, not its column x, so the x - 1 and x
-            // + 1 lookups depend on Get_This_Obj_Pos handling columns at the edges.
-            if (list[i].mess.Equals("我") && i > 0 && i < 6)
+            if (list[i].mess.Equals("我") && list[i].x > 0 && list[i].x < 6)
             {
                 if (Game_manger.Instance.Get_This_Obj_Pos(list[i].y, list[i].x - 1) != null &&
                     Game_manger.Instance.Get_This_Obj_Pos(list[i].y, list[i].x - 1).mess.Equals("卧"))

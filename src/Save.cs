@@ -96,10 +96,10 @@ public class Save : MonoBehaviour
         path = Application.persistentDataPath + "/Line.dat";
         if (File.Exists(path))
         {
-            FileStream file = new FileStream(path, FileMode.Open);
+            using FileStream file = new FileStream(path, FileMode.Open);
             StreamReader reader = new StreamReader(file);
             // A damaged or edited file makes the Base64 decode, the decryption or the JSON parse
-            // throw here, and the stream is then left open.
+            // throw here; the using declaration still closes the stream.
             List<Part_Line> part_Lines = JsonMapper.ToObject<List<Part_Line>>(RijndaelDecrypt(reader.ReadToEnd(), "PLACEHOLDER_SAVE_KEY_32_BYTES___"));
             file.Close();
             return part_Lines;
@@ -176,7 +176,7 @@ public class Save : MonoBehaviour
         print(path);
         if (File.Exists(path))
         {
-            FileStream file = new FileStream(path, FileMode.Open);
+            using FileStream file = new FileStream(path, FileMode.Open);
             StreamReader reader = new StreamReader(file);
             Save_Node save = JsonMapper.ToObject<Save_Node>(RijndaelDecrypt(reader.ReadToEnd(), "PLACEHOLDER_SAVE_KEY_32_BYTES___"));
             file.Close();
@@ -193,7 +193,7 @@ public class Save : MonoBehaviour
 
         if (File.Exists(path))
         {
-            FileStream file = new FileStream(path, FileMode.Open);
+            using FileStream file = new FileStream(path, FileMode.Open);
             StreamReader reader = new StreamReader(file);
             Save_Data save = JsonMapper.ToObject<Save_Data>(RijndaelDecrypt(reader.ReadToEnd(), "PLACEHOLDER_SAVE_KEY_32_BYTES___"));
             file.Close();
@@ -220,7 +220,7 @@ public class Save : MonoBehaviour
         path = Application.persistentDataPath + "/Stroy.dat";
         if (File.Exists(path))
         {
-            FileStream file = new FileStream(path, FileMode.Open);
+            using FileStream file = new FileStream(path, FileMode.Open);
             StreamReader reader = new StreamReader(file);
             List<string> list = JsonMapper.ToObject<List<string>>(RijndaelDecrypt(reader.ReadToEnd(), "PLACEHOLDER_SAVE_KEY_32_BYTES___"));
             file.Close();
@@ -248,7 +248,7 @@ public class Save : MonoBehaviour
         path = Application.persistentDataPath + "/N.dat";
         if (File.Exists(path))
         {
-            FileStream file = new FileStream(path, FileMode.Open);
+            using FileStream file = new FileStream(path, FileMode.Open);
             StreamReader reader = new StreamReader(file);
             List<int> list = JsonMapper.ToObject<List<int>>(RijndaelDecrypt(reader.ReadToEnd(), "PLACEHOLDER_SAVE_KEY_32_BYTES___"));
             file.Close();

@@ -139,7 +139,7 @@ public class Shape_Set : MonoBehaviour
                                     // left; at column 0 nothing is moved.
                                     if(index_y <= 0)
                                     {
-                                        
+                                        Game_manger.Instance.No_pos_null();
                                     }else{
                                         Game_manger.Instance.Move_Do_This(Ctrl_Obj,index_x,index_y - 1);
                                     }

@@ -2369,7 +2369,7 @@ public class Stroy_Line : MonoBehaviour
     public void Run_Story_Line(int index)
     {
         Need_story_Line_Set = story_line_list[index];
-        Trigth = story_Line_Set.trigger;
+        Trigth = Need_story_Line_Set.trigger;
         Auto = true;
     }
 
@@ -2784,7 +2784,11 @@ public class Stroy_Line : MonoBehaviour
     {
         switch (index)
         {
+            // The headset on the cushion: the same narration as the phrase 设备查垫, into ending 4.
             case 4:
+                Show_Guochang();
+                MusicCtrl.Instance.Play_Audio(16, 2f);
+                Take_Ctrl.Instance.Take_Long_Text(141, jieju4_1, 8f);
                 break;
         }
     }
@@ -3280,7 +3284,7 @@ public class Stroy_Line : MonoBehaviour
             Game_manger.Instance.Remind_Text(content);
             Start_Line(new Line(0, 7));//开始对话
         }
-        else if (content.Contains("我锁"))
+        else if (content.Contains("我锁") && !content.Contains("我锁动匙"))
         {
             Game_manger.Instance.Remind_Text(content);
             Game_manger.Instance.Remind_Text(content.Replace("锁", "说"));
@@ -5264,12 +5268,12 @@ public class Stroy_Line : MonoBehaviour
         }
         else if (Run_This.Instance.Get_Obj_Pos_Mess("垫", "设备") == Pos_Type.Up)
         {
-            Start_Set_Mess(new Line(9, 4));
+            Jieju_Line(4);
             return true;
         }
         else if (Run_This.Instance.Get_Obj_Pos_Mess("设备", "垫") == Pos_Type.Up)
         {
-            Start_Set_Mess(new Line(9, 4));
+            Jieju_Line(4);
             return true;
         }
         else if (Run_This.Instance.Get_Obj_Pos_Mess("电脑", "我") == Pos_Type.Up)

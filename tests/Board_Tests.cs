@@ -260,6 +260,26 @@ public class Board_Tests
     }
 
     [Fact]
+    public void A_Refused_Horizontal_Tile_Keeps_Its_Cells()
+    {
+        Board((Text_Type.Double_horizontal, "移动", 0, 0), (Text_Type.Single, "我", 0, 3));
+        Test_Kit.Click("移动");
+        Test_Kit.Click("1-4");
+        Assert.True(Game_manger.Instance.error_UI.activeSelf);
+        Game_manger.Instance.Add_New_Text_Pos(Text_Type.Single, "箱");
+        Assert.Equal("1-3", Slot("箱"));
+        Test_Kit.No_Exceptions();
+    }
+
+    [Fact]
+    public void Cheak_Myself_Pos_Finds_Me_Between_Bedroom_And_Living_Room_By_Column()
+    {
+        Board((Text_Type.Single, "我", 1, 1), (Text_Type.Single, "卧", 1, 0), (Text_Type.Single, "客", 1, 2));
+        Assert.True(Run_This.Instance.Cheak_Myself_Pos());
+        Test_Kit.No_Exceptions();
+    }
+
+    [Fact]
     public void Run_This_Reads_Each_Row_By_Column_With_Two_Character_Tiles()
     {
         Board((Text_Type.Single, "我", 1, 4), (Text_Type.Double_horizontal, "角 落", 1, 0), (Text_Type.Double_vertical, "上下", 1, 2),

@@ -406,6 +406,31 @@ public class Story_Tests
         Assert.Equal(0, Frame_Loop.Scene_Index);
     }
 
+    // Rule: the cushion stacked on the headset in the home plays ending 4's narration, as the phrase 设备查垫 does.
+    [Fact]
+    public void Cushion_On_The_Headset_Plays_The_Ending_4_Narration()
+    {
+        Test_Kit.Start(1);
+        Test_Kit.Wait(0.5f);
+        Stroy_Line.Instance.No_Damage_Shebei = true;
+        Stroy_Line.Instance.Get_Line_Next(new Line(2, 2));
+        SceneManager.LoadScene(1);
+        Wait_For("tile 床");
+        Test_Kit.Wait(1);
+        // The call that the first visit brings has been taken.
+        Stroy_Line.Instance.Chufa_Juqing = true;
+        Stroy_Line.Instance.Go_Next("我移动客");
+        Wait_For("tile 设备 at 1-1");
+        Test_Kit.Wait(1);
+        Say("我查桌", "有一张信封在桌上");
+        Move("设备", "2-4");
+        Move("移动", "2-6");
+        Move("垫", "1-4");
+        Test_Kit.Click("Run_Btn");
+        Wait_For("long_Text: 我将棱镜设备接上电");
+        Test_Kit.No_Exceptions(Known_Fault);
+    }
+
     // Rule: Stroy_Line routes a known phrase to its line, an unknown one to (1,1), a line asked again to (1,9).
     [Theory]
     [InlineData("查看钥匙", "", "text: 在钥匙孔的地方还印有Lock的字样")]
