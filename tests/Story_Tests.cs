@@ -410,13 +410,10 @@ public class Story_Tests
     [Fact]
     public void Cushion_On_The_Headset_Plays_The_Ending_4_Narration()
     {
-        Test_Kit.Start(1);
-        Test_Kit.Wait(0.5f);
-        Stroy_Line.Instance.No_Damage_Shebei = true;
-        Stroy_Line.Instance.Get_Line_Next(new Line(2, 2));
-        SceneManager.LoadScene(1);
+        Load(1, 2, 2);
         Wait_For("tile 床");
         Test_Kit.Wait(1);
+        Stroy_Line.Instance.No_Damage_Shebei = true;
         // The call that the first visit brings has been taken.
         Stroy_Line.Instance.Chufa_Juqing = true;
         Stroy_Line.Instance.Go_Next("我移动客");
