@@ -63,31 +63,28 @@ public class Run_This : MonoBehaviour
     /// </summary>
     public string Get_Run_Text()
     {
-        List<Text_Obj> list = Game_manger.Instance.Text_List;
-        Text_Obj[] move = Sort_This(list);
+        Text_Obj[] sorted = Sort_This(Game_manger.Instance.Text_List);
         string messy = "";
-        for (int i = 0; i < move.Length; i++)
+        for (int i = 0; i < sorted.Length; i++)
         {
-            if (move[i].y == 1)
+            if (sorted[i].y == 1)
             {
-                if (move[i].Type == Text_Type.Nomal)
+                if (sorted[i].Type == Text_Type.Nomal)
                 {
-                    messy += move[i].mess;
+                    messy += sorted[i].mess;
                 }
-                else if (move[i].Type == Text_Type.Double_horizontal)
+                else if (sorted[i].Type == Text_Type.Double_horizontal)
                 {
                     // A horizontal double tile holds two characters split by spaces, and both of
                     // them are added.
-                    messy += move[i].mess.Replace(" ", "");
+                    messy += sorted[i].mess.Replace(" ", "");
                 }
-                else if (move[i].Type == Text_Type.Double_vertical)
+                else if (sorted[i].Type == Text_Type.Double_vertical)
                 {
                     // A vertical double tile gives this row only its second non-space character,
                     // so mess must hold at least two non-space characters or Substring throws.
-                    string resoult = move[i].mess.Replace(" ", "");
-                    resoult.Substring(0, 1);
-                    string a = resoult.Substring(1, 1);
-                    messy += a;
+                    string resoult = sorted[i].mess.Replace(" ", "");
+                    messy += resoult.Substring(1, 1);
                 }
             }
         }
@@ -100,25 +97,22 @@ public class Run_This : MonoBehaviour
     /// </summary>
     public string Get_All_Run_Text()
     {
-        List<Text_Obj> list = Game_manger.Instance.Text_List;
-        Text_Obj[] move = Sort_This(list);
+        Text_Obj[] sorted = Sort_This(Game_manger.Instance.Text_List);
         string messy = "";
-        for (int i = 0; i < move.Length; i++)
+        for (int i = 0; i < sorted.Length; i++)
         {
-            if (move[i].Type == Text_Type.Nomal)
+            if (sorted[i].Type == Text_Type.Nomal)
             {
-                messy += move[i].mess;
+                messy += sorted[i].mess;
             }
-            else if (move[i].Type == Text_Type.Double_horizontal)
+            else if (sorted[i].Type == Text_Type.Double_horizontal)
             {
-                messy += move[i].mess.Replace(" ", "");
+                messy += sorted[i].mess.Replace(" ", "");
             }
-            else if (move[i].Type == Text_Type.Double_vertical)
+            else if (sorted[i].Type == Text_Type.Double_vertical)
             {
-                string resoult = move[i].mess.Replace(" ", "");
-                resoult.Substring(0, 1);
-                string a = resoult.Substring(1, 1);
-                messy += a;
+                string resoult = sorted[i].mess.Replace(" ", "");
+                messy += resoult.Substring(1, 1);
             }
         }
         return messy;
@@ -131,27 +125,24 @@ public class Run_This : MonoBehaviour
     /// </summary>
     public string Get_One_Run_Text()
     {
-        List<Text_Obj> list = Game_manger.Instance.Text_List;
-        Text_Obj[] move = Sort_This(list);
+        Text_Obj[] sorted = Sort_This(Game_manger.Instance.Text_List);
         string messy = "";
-        for (int i = 0; i < move.Length; i++)
+        for (int i = 0; i < sorted.Length; i++)
         {
-            if (move[i].y == 0)
+            if (sorted[i].y == 0)
             {
-                if (move[i].Type == Text_Type.Nomal)
+                if (sorted[i].Type == Text_Type.Nomal)
                 {
-                    messy += move[i].mess;
+                    messy += sorted[i].mess;
                 }
-                else if (move[i].Type == Text_Type.Double_horizontal)
+                else if (sorted[i].Type == Text_Type.Double_horizontal)
                 {
-                    messy += move[i].mess.Replace(" ", "");
+                    messy += sorted[i].mess.Replace(" ", "");
                 }
-                else if (move[i].Type == Text_Type.Double_vertical)
+                else if (sorted[i].Type == Text_Type.Double_vertical)
                 {
-                    string resoult = move[i].mess.Replace(" ", "");
-                    resoult.Substring(0, 1);
-                    string a = resoult.Substring(0, 1);
-                    messy += a;
+                    string resoult = sorted[i].mess.Replace(" ", "");
+                    messy += resoult.Substring(0, 1);
                 }
             }
         }
