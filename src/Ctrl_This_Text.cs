@@ -26,9 +26,9 @@ public class Ctrl_This_Text : MonoBehaviour
                         Set_Bottom.Instance.Update_This();
         });
     }
-    public void Set_H_V(string h)
+    public void Set_H_V(string label)
     {
-        H_V_Text.text = h;
+        H_V_Text.text = label;
     }
     public void Start_UI(Button_Type button_Type)
     {

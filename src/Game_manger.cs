@@ -60,15 +60,15 @@ public class Game_manger :MonoBehaviour {
     /// <param name="index"></param>
     /// <returns></returns>
     public bool Get_This_GG(int index) {
-        foreach (int but in See_GG) {
-            if (but == index) {
+        foreach (int seen in See_GG) {
+            if (seen == index) {
                 return true;
             }
         }
         return false;
     }
 
-    public void Load_Story_Line(int Main_or_The, int index)
+    public void Load_Story_Line(int Main_or_Other, int index)
     {
        
     }
@@ -537,17 +537,17 @@ public class Game_manger :MonoBehaviour {
         
         Update_Pos();
     }
-    public void Remove_Text_allName(string gmobj) {
+    public void Remove_Text_allName(string name) {
         Text_Obj remv_obj = null;
         string change_Name = null;
         // For a two-character name the reversed pair also matches, so "AB" removes a tile named
         // "BA". When more than one tile matches, the last one found is removed.
-        if (gmobj.Length>1) {
-          change_Name =gmobj.Substring(1, 1)+gmobj.Substring(0, 1);
+        if (name.Length>1) {
+          change_Name =name.Substring(1, 1)+name.Substring(0, 1);
         }
-        print("传入的名字是"+gmobj+"   重新设定是名字是"+change_Name);
+        print("传入的名字是"+name+"   重新设定是名字是"+change_Name);
         foreach (Text_Obj text in Text_List) {
-            if (text.mess.Equals(gmobj)) {
+            if (text.mess.Equals(name)) {
                 remv_obj = text;
             }else if (change_Name!=null&&text.mess.Equals(change_Name)) {
                 remv_obj = text;
@@ -694,15 +694,15 @@ public class Game_manger :MonoBehaviour {
     /// <returns></returns>
     public int Get_Init_Lenth_N()
     {
-        int i = 0;
+        int length = 0;
         foreach (Text_Obj text in Text_List) {
             if (text.Type == Text_Type.Double_horizontal) {
-                i = i + 2;
+                length = length + 2;
             } else {
-                i = i + 1;
+                length = length + 1;
             }
         }
-        return i;
+        return length;
     }
 
     /// <summary>

@@ -67,9 +67,9 @@ public class Pool
     }
 
     /// <summary>
-    /// Despite the name, this counts active copies, the ones in use.
+    /// Counts active copies, the ones in use.
     /// </summary>
-    public int Get_Acailable_Size()
+    public int Get_Active_Size()
     {
         int count = 0;
         foreach(var copy in queue)
@@ -153,7 +153,7 @@ public class PoolManger : MonoBehaviour
     }
     public static int Get_Can_Count(GameObject  obj)
     {
-        return dictionary[obj].Get_Acailable_Size();
+        return dictionary[obj].Get_Active_Size();
     }
     void Update()
     {
@@ -181,6 +181,6 @@ public class PoolManger : MonoBehaviour
     /// </summary>
     public int Get_Can_Size()
     {
-        return ProjectilePools[0].Get_Acailable_Size();
+        return ProjectilePools[0].Get_Active_Size();
     }
 }

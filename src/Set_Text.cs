@@ -10,23 +10,23 @@ public class Set_Text : MonoBehaviour
     public Text mess;
     public Text_Type text_Type;
     public Button Button_Set;
-    public void Set_Text_Mess(string take)
+    public void Set_Text_Mess(string content)
     {
         if(text_Type != Text_Type.Double_vertical)
         {
-            mess.text = take;
+            mess.text = content;
         }
         else
         {
             // A vertical tile stacks its first two characters on separate lines; a one-character
             // string shows just that character, and an empty string throws.
-            if(take.Length  >= 2)
+            if(content.Length  >= 2)
             {
-                mess.text = take.ToCharArray()[0]+"\n"+ take.ToCharArray()[1];
+                mess.text = content.ToCharArray()[0]+"\n"+ content.ToCharArray()[1];
             }
             else
             {
-                mess.text = take.ToCharArray()[0].ToString();
+                mess.text = content.ToCharArray()[0].ToString();
             }
         }
     }
@@ -105,12 +105,11 @@ public class Set_Text : MonoBehaviour
                 // In TV mode the row is fixed at 1 and only the column is looked up.
                 pos =  new int[] { 1, Game_manger.Instance.Get_Obj_TVPos_X(this.gameObject)};
             }
-            int index_x = pos[0];
-            int index_y = pos[1];
-            // Position arrays are {row, column}, while the text object stores x as column and y as
-            // row, hence the crossed assignment.
-            Game_manger.Instance.Get_Text_Objt(this.gameObject).x = index_y;
-            Game_manger.Instance.Get_Text_Objt(this.gameObject).y = index_x;
+            int row = pos[0];
+            int column = pos[1];
+            // Position arrays are {row, column}; the text object stores x as column and y as row.
+            Game_manger.Instance.Get_Text_Objt(this.gameObject).x = column;
+            Game_manger.Instance.Get_Text_Objt(this.gameObject).y = row;
             Shape_Set.Instance.Ctrl_Obj = this.gameObject;
             if(text_Type != Text_Type.Single)
             {
@@ -135,16 +134,16 @@ public class Set_Text : MonoBehaviour
     }
     public void Start_TeXiao()
     {
-        var mate = this.GetComponent<Image>();
+        var image = this.GetComponent<Image>();
         // Each call clones the material so the glitch tween touches only this tile, not every
         // Image sharing it.
-        this.GetComponent<Image>().material = new Material(mate.material);
+        this.GetComponent<Image>().material = new Material(image.material);
         this.GetComponent<Image>().material.DOFloat(20,"_GlitchAmount", 5f);
     }
     public void End_Texiao()
     {
-        var mate = this.GetComponent<Image>();
-        this.GetComponent<Image>().material = new Material(mate.material);
+        var image = this.GetComponent<Image>();
+        this.GetComponent<Image>().material = new Material(image.material);
         this.GetComponent<Image>().material.DOFloat(0,"_GlitchAmount", 0f);
     }
     public void Die()

@@ -37,16 +37,16 @@ public class Shape_Set : MonoBehaviour
         }
         // Button names are "row-column", 1-based; "2-3" becomes row 1, column 2.
         string[] words = sender.name.Split('-');
-        int index_x = int.Parse(words[0]);
-        int index_y = int.Parse(words[1]);
-        index_x = index_x - 1;
-        index_y = index_y - 1;
+        int row = int.Parse(words[0]);
+        int column = int.Parse(words[1]);
+        row = row - 1;
+        column = column - 1;
 
         if(Ctrl_Obj.GetComponent<Set_Text>().text_Type == Text_Type.Single)
         {
             // A single tile needs an empty slot, no horizontal tile reaching in from the left and
             // no vertical tile starting in the row below.
-            if(Game_manger.Instance.Get_This_Pos(index_x,index_y))
+            if(Game_manger.Instance.Get_This_Pos(row,column))
             {
                 //不能移动
                 Game_manger.Instance.Show_error_UI();
@@ -54,13 +54,13 @@ public class Shape_Set : MonoBehaviour
             }
             else
             {
-                if(Game_manger.Instance.Get_This_Obj_Pos(index_x,index_y - 1) != null && Game_manger.Instance.Get_This_Obj_Pos(index_x,index_y - 1).Type == Text_Type.Double_horizontal)
+                if(Game_manger.Instance.Get_This_Obj_Pos(row,column - 1) != null && Game_manger.Instance.Get_This_Obj_Pos(row,column - 1).Type == Text_Type.Double_horizontal)
                 {
                     //不能移动
                     Game_manger.Instance.Show_error_UI();
                     return;
                 }
-                else if(Game_manger.Instance.Get_This_Obj_Pos(index_x + 1,index_y) != null && Game_manger.Instance.Get_This_Obj_Pos(index_x + 1,index_y).Type == Text_Type.Double_vertical )
+                else if(Game_manger.Instance.Get_This_Obj_Pos(row + 1,column) != null && Game_manger.Instance.Get_This_Obj_Pos(row + 1,column).Type == Text_Type.Double_vertical )
                 {
                     //不能移动
                     Game_manger.Instance.Show_error_UI();
@@ -69,7 +69,7 @@ public class Shape_Set : MonoBehaviour
                 else
                 {
                     //可以移动
-                    Game_manger.Instance.Move_Do_This(Ctrl_Obj,index_x,index_y);
+                    Game_manger.Instance.Move_Do_This(Ctrl_Obj,row,column);
                     return;
                 }
             }
@@ -83,7 +83,7 @@ public class Shape_Set : MonoBehaviour
             int index_this_x = T.x;
             int index_this_y = T.y;
             // Column 6 with the cell to its left taken leaves no room to span two columns.
-            if(index_y == 6 && Game_manger.Instance.Get_This_Pos(index_x,index_y-1))
+            if(column == 6 && Game_manger.Instance.Get_This_Pos(row,column-1))
             {
                 //不能移动
                 Game_manger.Instance.Show_error_UI();
@@ -92,7 +92,7 @@ public class Shape_Set : MonoBehaviour
             }
             else
             {
-                if(Game_manger.Instance.Get_This_Pos(index_x,index_y) )
+                if(Game_manger.Instance.Get_This_Pos(row,column) )
                 {
                     //不能移动
                     Game_manger.Instance.Show_error_UI();
@@ -100,7 +100,7 @@ public class Shape_Set : MonoBehaviour
                 }
                 else
                 {
-                    if(Game_manger.Instance.Get_This_Obj_Pos(index_x + 1,index_y) != null && Game_manger.Instance.Get_This_Obj_Pos(index_x + 1,index_y).Type == Text_Type.Double_vertical )
+                    if(Game_manger.Instance.Get_This_Obj_Pos(row + 1,column) != null && Game_manger.Instance.Get_This_Obj_Pos(row + 1,column).Type == Text_Type.Double_vertical )
                     {
                         //不能移动
                         Game_manger.Instance.Show_error_UI();
@@ -109,7 +109,7 @@ public class Shape_Set : MonoBehaviour
                     else
                     {
                         // With both neighbours taken there is no second cell on either side.
-                        if(Game_manger.Instance.Get_This_Pos(index_x,index_y - 1) && Game_manger.Instance.Get_This_Pos(index_x,index_y + 1))
+                        if(Game_manger.Instance.Get_This_Pos(row,column - 1) && Game_manger.Instance.Get_This_Pos(row,column + 1))
                         {
                             //不能移动
                             Game_manger.Instance.Show_error_UI();
@@ -117,14 +117,14 @@ public class Shape_Set : MonoBehaviour
                         }
                         else 
                         {
-                            if(Game_manger.Instance.Get_This_Obj_Pos(index_x,index_y - 2)  != null && Game_manger.Instance.Get_This_Obj_Pos(index_x,index_y - 2).Type == Text_Type.Double_horizontal && Game_manger.Instance.Get_This_Obj_Pos(index_x,index_y + 1) != null)
+                            if(Game_manger.Instance.Get_This_Obj_Pos(row,column - 2)  != null && Game_manger.Instance.Get_This_Obj_Pos(row,column - 2).Type == Text_Type.Double_horizontal && Game_manger.Instance.Get_This_Obj_Pos(row,column + 1) != null)
                             {
                                 //不能移动
                                 Game_manger.Instance.Show_error_UI();
                                 return;
                             }
-                            else if(index_x == 0 && Game_manger.Instance.Get_This_Obj_Pos(index_x + 1,index_y - 1) != null && Game_manger.Instance.Get_This_Obj_Pos(index_x + 1,index_y - 1).Type == Text_Type.Double_vertical
-                            && Game_manger.Instance.Get_This_Obj_Pos(index_x + 1,index_y + 1) != null && Game_manger.Instance.Get_This_Obj_Pos(index_x + 1,index_y + 1).Type == Text_Type.Double_vertical)
+                            else if(row == 0 && Game_manger.Instance.Get_This_Obj_Pos(row + 1,column - 1) != null && Game_manger.Instance.Get_This_Obj_Pos(row + 1,column - 1).Type == Text_Type.Double_vertical
+                            && Game_manger.Instance.Get_This_Obj_Pos(row + 1,column + 1) != null && Game_manger.Instance.Get_This_Obj_Pos(row + 1,column + 1).Type == Text_Type.Double_vertical)
                             {
                                 //不能移动
                                 Game_manger.Instance.Show_error_UI();
@@ -133,15 +133,15 @@ public class Shape_Set : MonoBehaviour
                             else
                             {
                                 //可以移动
-                                if(Game_manger.Instance.Get_This_Pos(index_x,index_y + 1))
+                                if(Game_manger.Instance.Get_This_Pos(row,column + 1))
                                 {
                                     // When the right cell is taken the tile anchors one column
                                     // left; at column 0 nothing is moved.
-                                    if(index_y <= 0)
+                                    if(column <= 0)
                                     {
                                         Game_manger.Instance.No_pos_null();
                                     }else{
-                                        Game_manger.Instance.Move_Do_This(Ctrl_Obj,index_x,index_y - 1);
+                                        Game_manger.Instance.Move_Do_This(Ctrl_Obj,row,column - 1);
                                     }
                                     
                                     return;
@@ -149,9 +149,9 @@ public class Shape_Set : MonoBehaviour
                                 else
                                 {
                                     
-                                    if(Game_manger.Instance.Get_This_Obj_Pos(index_x + 1,index_y + 1) != null && Game_manger.Instance.Get_This_Obj_Pos(index_x + 1,index_y + 1).Type == Text_Type.Double_vertical )
+                                    if(Game_manger.Instance.Get_This_Obj_Pos(row + 1,column + 1) != null && Game_manger.Instance.Get_This_Obj_Pos(row + 1,column + 1).Type == Text_Type.Double_vertical )
                                     {
-                                        if(Game_manger.Instance.Get_This_Pos(index_x,index_y - 1))
+                                        if(Game_manger.Instance.Get_This_Pos(row,column - 1))
                                         {
                                             //不能移动
                                             Game_manger.Instance.Show_error_UI();
@@ -160,7 +160,7 @@ public class Shape_Set : MonoBehaviour
 
                                         // Shifting left from column 0 would leave the board, so it
                                         // is refused.
-                                        if(index_y == 0)
+                                        if(column == 0)
                                         {
                                             //不能移动
                                             Game_manger.Instance.Show_error_UI();
@@ -168,27 +168,27 @@ public class Shape_Set : MonoBehaviour
                                         }
 
                                         
-                                        Game_manger.Instance.Move_Do_This(Ctrl_Obj,index_x,index_y - 1);
+                                        Game_manger.Instance.Move_Do_This(Ctrl_Obj,row,column - 1);
                                     }
                                     else
                                     {
-                                        if(Game_manger.Instance.Get_This_Obj_Pos(index_x,index_y + 1) != null)
+                                        if(Game_manger.Instance.Get_This_Obj_Pos(row,column + 1) != null)
                                         {
                                             
-                                            if(Game_manger.Instance.Get_This_Obj_Pos(index_x,index_y - 1) == null)
+                                            if(Game_manger.Instance.Get_This_Obj_Pos(row,column - 1) == null)
                                             {
-                                                if(index_y == 0)
+                                                if(column == 0)
                                                 {
                                                     //不能移动
                                                     Game_manger.Instance.Show_error_UI();
                                                     return;
                                                 }
 
-                                                Game_manger.Instance.Move_Do_This(Ctrl_Obj,index_x,index_y - 1);
+                                                Game_manger.Instance.Move_Do_This(Ctrl_Obj,row,column - 1);
                                             }
                                             else
                                             {
-                                                Game_manger.Instance.Get_This_Obj_Pos(index_x,index_y + 1);
+                                                Game_manger.Instance.Get_This_Obj_Pos(row,column + 1);
                                             }
                                                 
                                             
@@ -197,15 +197,15 @@ public class Shape_Set : MonoBehaviour
                                         {
                                             // At column 6 the tile anchors at column 5 so it stays
                                             // inside the board.
-                                            if(index_y == 6)
+                                            if(column == 6)
                                             {
-                                                if(Game_manger.Instance.Get_This_Obj_Pos(1,index_y-1) != null && Game_manger.Instance.Get_This_Obj_Pos(1,index_y-1).Type == Text_Type.Double_vertical )
+                                                if(Game_manger.Instance.Get_This_Obj_Pos(1,column-1) != null && Game_manger.Instance.Get_This_Obj_Pos(1,column-1).Type == Text_Type.Double_vertical )
                                                 {
                                                     //不能移动
                                                     Game_manger.Instance.Show_error_UI();
                                                     return;
                                                 }
-                                                else if(Game_manger.Instance.Get_This_Obj_Pos(index_x,index_y-2) != null && Game_manger.Instance.Get_This_Obj_Pos(index_x,index_y-2).Type == Text_Type.Double_horizontal)
+                                                else if(Game_manger.Instance.Get_This_Obj_Pos(row,column-2) != null && Game_manger.Instance.Get_This_Obj_Pos(row,column-2).Type == Text_Type.Double_horizontal)
                                                 {
                                                     
                                                     //不能移动
@@ -214,12 +214,12 @@ public class Shape_Set : MonoBehaviour
                                                 }
                                                 else
                                                 {
-                                                    Game_manger.Instance.Move_Do_This(Ctrl_Obj,index_x,index_y - 1);
+                                                    Game_manger.Instance.Move_Do_This(Ctrl_Obj,row,column - 1);
                                                 }
                                                 
                                             }
                                             else{
-                                            Game_manger.Instance.Move_Do_This(Ctrl_Obj,index_x,index_y);
+                                            Game_manger.Instance.Move_Do_This(Ctrl_Obj,row,column);
                                             }
                                         }
                                         
@@ -240,7 +240,7 @@ public class Shape_Set : MonoBehaviour
         else if(Ctrl_Obj.GetComponent<Set_Text>().text_Type == Text_Type.Double_vertical)
         {
             // A vertical tile fills both rows, so the column must be free in each.
-            if(Game_manger.Instance.Get_This_Pos(0,index_y) || Game_manger.Instance.Get_This_Pos(1,index_y))
+            if(Game_manger.Instance.Get_This_Pos(0,column) || Game_manger.Instance.Get_This_Pos(1,column))
             {
                 
                 //不能移动
@@ -250,14 +250,14 @@ public class Shape_Set : MonoBehaviour
             }
             else
             {
-                if(Game_manger.Instance.Get_This_Obj_Pos(0,index_y - 1) != null && Game_manger.Instance.Get_This_Obj_Pos(0,index_y - 1).Type == Text_Type.Double_horizontal)
+                if(Game_manger.Instance.Get_This_Obj_Pos(0,column - 1) != null && Game_manger.Instance.Get_This_Obj_Pos(0,column - 1).Type == Text_Type.Double_horizontal)
                 {
                     //不能移动
                     Game_manger.Instance.Show_error_UI();
                     return;
                     
                 }
-                else if(Game_manger.Instance.Get_This_Obj_Pos(1,index_y - 1) != null && Game_manger.Instance.Get_This_Obj_Pos(1,index_y - 1).Type == Text_Type.Double_horizontal)
+                else if(Game_manger.Instance.Get_This_Obj_Pos(1,column - 1) != null && Game_manger.Instance.Get_This_Obj_Pos(1,column - 1).Type == Text_Type.Double_horizontal)
                 {
                     //不能移动
                     Game_manger.Instance.Show_error_UI();
@@ -266,7 +266,7 @@ public class Shape_Set : MonoBehaviour
                 else
                 {
                     //可以移动
-                    Game_manger.Instance.Move_Do_This(Ctrl_Obj,1,index_y);
+                    Game_manger.Instance.Move_Do_This(Ctrl_Obj,1,column);
                 }
             }
             
@@ -286,9 +286,9 @@ public class Shape_Set : MonoBehaviour
         if(Ctrl_Obj != null)
         {
             int[] pos = Game_manger.Instance.Get_Obj_Pos(Ctrl_Obj);
-            int index_x = pos[0];
-            int index_y = pos[1];
-            if(!Game_manger.Instance.Replace_Obj_H_or_V(Ctrl_Obj,index_x,index_y))
+            int row = pos[0];
+            int column = pos[1];
+            if(!Game_manger.Instance.Replace_Obj_H_or_V(Ctrl_Obj,row,column))
             {
                 Game_manger.Instance.Show_error_UI();
                 return;
@@ -305,16 +305,16 @@ public class Shape_Set : MonoBehaviour
     {
         if(Ctrl_Obj != null)
         {
-            var ss = Game_manger.Instance.Get_Text_Objt(Ctrl_Obj);
-            if(ss.Type == Text_Type.Double_horizontal || ss.Type == Text_Type.Double_vertical)
+            var selected = Game_manger.Instance.Get_Text_Objt(Ctrl_Obj);
+            if(selected.Type == Text_Type.Double_horizontal || selected.Type == Text_Type.Double_vertical)
             {
                 // Swaps the two characters after dropping spaces: "ab" becomes "ba". Needs at
                 // least two characters.
-                string w = ss.mess.Replace(" ","");
-                string q = w.Substring(0,1);
-                string z = w.Substring(1,1) + q;
-                ss.Obj.GetComponent<Set_Text>().Set_Text_Mess(z);
-                ss.mess = z;
+                string chars = selected.mess.Replace(" ","");
+                string first = chars.Substring(0,1);
+                string swapped = chars.Substring(1,1) + first;
+                selected.Obj.GetComponent<Set_Text>().Set_Text_Mess(swapped);
+                selected.mess = swapped;
             }
         }
     }
