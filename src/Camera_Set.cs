@@ -61,20 +61,20 @@ public class Camera_Set : MonoBehaviour
     }
 
     /// <summary>
-    /// a is the duration in seconds and b is the offset radius. For example, (1.2, 1.3) jitters up
+    /// duration is in seconds and radius is the offset radius. For example, (1.2, 1.3) jitters up
     /// to 1.3 units for 1.2 s.
     /// </summary>
-    public static void ShakeFor(float a, float b)
+    public static void ShakeFor(float duration, float radius)
     {
-        seconds = a;
+        seconds = duration;
         started = true;
         startShake = true;
-        quake = b;
+        quake = radius;
     }
 
-    IEnumerator WaitForSecond(float a)
+    IEnumerator WaitForSecond(float delay)
     {
-        yield return new WaitForSeconds(a);
+        yield return new WaitForSeconds(delay);
         startShake = false;
         // Restores the rest position so the last random offset does not remain.
         transform.localPosition = camPOS;

@@ -241,21 +241,21 @@ public class File_Set : MonoBehaviour
                     Next_Btn.transform.parent.gameObject.SetActive(false);
                    // Both navigation buttons stay hidden so the player cannot leave the page
                    // before the line starts.
-                   StartCoroutine(waitgohileline(new Line(5,10),2));
+                   StartCoroutine(Wait_Hide_To_Line(new Line(5,10),2));
                 }
                 else if(Stroy_Line.Instance.takeTime.Contains("11月4日") && index == 1)
                 {
                     file_Can_Phone = true;
                     Back_Btn.transform.parent.gameObject.SetActive(false);
                     Next_Btn.transform.parent.gameObject.SetActive(false);
-                   StartCoroutine(waitgohileline(new Line(5,13),2));
+                   StartCoroutine(Wait_Hide_To_Line(new Line(5,13),2));
                 }
                 else if(Stroy_Line.Instance.takeTime.Contains("4月2日") && index == 2)
                 {
                     file_Can_Phone = true;
                     Back_Btn.transform.parent.gameObject.SetActive(false);
                     Next_Btn.transform.parent.gameObject.SetActive(false);
-                   StartCoroutine(waitgohileline(new Line(5,14),2));
+                   StartCoroutine(Wait_Hide_To_Line(new Line(5,14),2));
                 }
                  
 
@@ -271,7 +271,7 @@ public class File_Set : MonoBehaviour
                     
                     Back_Btn.transform.parent.gameObject.SetActive(false);
                     Next_Btn.transform.parent.gameObject.SetActive(false);
-                    StartCoroutine(waitgohileline(new Line(5,16),5));
+                    StartCoroutine(Wait_Hide_To_Line(new Line(5,16),5));
                 }
             }
             
@@ -291,18 +291,18 @@ public class File_Set : MonoBehaviour
             if(index-1>=0)
             Set_content(list[index-1]);
         }
-        private void Set_content(File content)
+        private void Set_content(File file)
         {
-            Biaotou.DOText(content.content[0],0.7f);
+            Biaotou.DOText(file.content[0],0.7f);
              // This uses the index field, not a parameter. Callers must update the field before
              // calling, as the Next and Back handlers do.
              if(Get_This_is_Read(index-1))
             {
-                Content.DOText(content.read_Change[1],0.3f);
+                Content.DOText(file.read_Change[1],0.3f);
             }
             else
-            Content.DOText(content.content[1],0.3f);
-            Set_Data(content.date);
+            Content.DOText(file.content[1],0.3f);
+            Set_Data(file.date);
         }
         IEnumerator Wait_Can_Next()
         {
@@ -332,7 +332,7 @@ public class File_Set : MonoBehaviour
     {
         
     }
-    IEnumerator waitgohileline(Line line,int time =2)
+    IEnumerator Wait_Hide_To_Line(Line line,int time =2)
     {
          yield return new WaitForSeconds(time);
             Hide_Am_To_Line(line);

@@ -56,8 +56,7 @@ public class Save : MonoBehaviour
         // commits the bytes to disk.
         FileStream file = new FileStream(path, FileMode.Create);
         StreamWriter writer = new StreamWriter(file);
-        string s = RijndaelEncrypt(JsonMapper.ToJson(data), "PLACEHOLDER_SAVE_KEY_32_BYTES___");
-        writer.Write(s);
+        writer.Write(RijndaelEncrypt(JsonMapper.ToJson(data), "PLACEHOLDER_SAVE_KEY_32_BYTES___"));
         writer.Flush();
         file.Close();
     }
@@ -71,8 +70,7 @@ public class Save : MonoBehaviour
         List<Part_Line> part_Lines = Stroy_Line.Instance.Part_Line_List;
         FileStream file = new FileStream(path, FileMode.Create);
         StreamWriter writer = new StreamWriter(file);
-        string s = RijndaelEncrypt(JsonMapper.ToJson(part_Lines), "PLACEHOLDER_SAVE_KEY_32_BYTES___");
-        writer.Write(s);
+        writer.Write(RijndaelEncrypt(JsonMapper.ToJson(part_Lines), "PLACEHOLDER_SAVE_KEY_32_BYTES___"));
         writer.Flush();
         file.Close();
     }
@@ -133,8 +131,7 @@ public class Save : MonoBehaviour
 
         FileStream file = new FileStream(path, FileMode.Create);
         StreamWriter writer = new StreamWriter(file);
-        string s = RijndaelEncrypt(JsonMapper.ToJson(save_Node), "PLACEHOLDER_SAVE_KEY_32_BYTES___");
-        writer.Write(s);
+        writer.Write(RijndaelEncrypt(JsonMapper.ToJson(save_Node), "PLACEHOLDER_SAVE_KEY_32_BYTES___"));
         writer.Flush();
         file.Close();
     }
@@ -209,8 +206,7 @@ public class Save : MonoBehaviour
         List<string> list = StroyLine_Obj_UI.Instance.list;
         FileStream file = new FileStream(path, FileMode.Create);
         StreamWriter writer = new StreamWriter(file);
-        string s = RijndaelEncrypt(JsonMapper.ToJson(list), "PLACEHOLDER_SAVE_KEY_32_BYTES___");
-        writer.Write(s);
+        writer.Write(RijndaelEncrypt(JsonMapper.ToJson(list), "PLACEHOLDER_SAVE_KEY_32_BYTES___"));
         writer.Flush();
         file.Close();
     }
@@ -237,8 +233,7 @@ public class Save : MonoBehaviour
         List<int> list = Game_manger.Instance.See_GG;
         FileStream file = new FileStream(path, FileMode.Create);
         StreamWriter writer = new StreamWriter(file);
-        string s = RijndaelEncrypt(JsonMapper.ToJson(list), "PLACEHOLDER_SAVE_KEY_32_BYTES___");
-        writer.Write(s);
+        writer.Write(RijndaelEncrypt(JsonMapper.ToJson(list), "PLACEHOLDER_SAVE_KEY_32_BYTES___"));
         writer.Flush();
         file.Close();
     }

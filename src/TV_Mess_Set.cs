@@ -36,8 +36,8 @@ public class TV_Mess_Set : MonoBehaviour
         // 1-based, slots 0-based.
         int n = int.Parse(sender.name.Split(new char[] {'-'})[1]);
         print(n);
-        int new_T = n - 1;
-        Game_manger.Instance.Move_Do_TV_This(Shape_Set.Instance.Ctrl_Obj, new_T);
+        int slot = n - 1;
+        Game_manger.Instance.Move_Do_TV_This(Shape_Set.Instance.Ctrl_Obj, slot);
     }
 
     public void Set_empty_Obj()
