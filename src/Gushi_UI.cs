@@ -610,19 +610,19 @@ public class Gushi_UI : MonoBehaviour
     /// <summary>
     /// 获取此索引路线最大节点数
     /// </summary>
-    /// <param name="index"></param>
+    /// <param name="main"></param>
     /// <returns></returns>
-    public int Get_This_Line_Max(int index)
+    public int Get_This_Line_Max(int main)
     {
-        int Max = 0;
+        int count = 0;
         foreach (var item in list)
         {
-            if (item.Main==index)
+            if (item.Main==main)
             {
-                Max++;
+                count++;
             }
         }
-        return Max-1;
+        return count-1;
     }
 
     /// <summary>
@@ -631,15 +631,15 @@ public class Gushi_UI : MonoBehaviour
     public int Get_Max_Num()
     {
         Part_Line_List = Save.Load_Data_PartLine();
-        int Main = 0;
+        int max = 0;
         foreach (var item in Part_Line_List)
         {
-            if (item.Parte > Main)
+            if (item.Parte > max)
             {
-                Main = item.Parte;
+                max = item.Parte;
             }
         }
-        return Main;
+        return max;
     }
 
 

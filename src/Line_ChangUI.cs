@@ -15,9 +15,9 @@ public class Line_ChangUI : MonoBehaviour
 
     }
 
-    public void Set_One_Text(string te)
+    public void Set_One_Text(string text)
     {
-        one.text = te;
+        one.text = text;
     }
 
     public void Set_Text(string text)

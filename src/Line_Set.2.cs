@@ -6,9 +6,9 @@ using UnityEngine;
 /// </summary>
 public class Line
 {
-    public Line(int Mian, int index)
+    public Line(int main, int index)
     {
-        Main_Or_The = Mian;
+        Main_Or_The = main;
         this.index = index;
     }
 

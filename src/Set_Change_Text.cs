@@ -748,18 +748,18 @@ public class Set_Change_Text : MonoBehaviour, ATRewardedVideoListener
 	/// The parent objects are toggled, so each Text is expected to sit inside its own button
 	/// object.
 	/// </summary>
-	public void Show_Two_Change(string one, string two)
+	public void Show_Two_Change(string one_text, string two_text)
 	{
-		Change_one.text = one;
-		Change_two.text = two;
+		Change_one.text = one_text;
+		Change_two.text = two_text;
 		Change_one.transform.parent.gameObject.SetActive(true);
 		Change_two.transform.parent.gameObject.SetActive(true);
 		One.transform.parent.gameObject.SetActive(false);
 	}
 
-	public void Show_one(string one)
+	public void Show_one(string one_text)
 	{
-		One.text = one;
+		One.text = one_text;
 		Change_one.transform.parent.gameObject.SetActive(false);
 		Change_two.transform.parent.gameObject.SetActive(false);
 		One.transform.parent.gameObject.SetActive(true);

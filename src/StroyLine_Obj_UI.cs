@@ -20,10 +20,9 @@ public class StroyLine_Obj_UI : MonoBehaviour
     public void Update_This()
     {
         Hide_All_List();
-        int index_len = 0;
-        int len = 0;
+        int row = 0;
         // Each entry is 21 units tall: 10 entries give a content height of 210.
-        len = (len + 21) * list.Count;
+        int len = 21 * list.Count;
         Content_Obj.GetComponent<RectTransform>().sizeDelta = new Vector2(100,len);
         // Up to 25 entries fit the pool directly; objs needs at least that many rows.
         if(list.Count <= 25)
@@ -37,17 +36,15 @@ public class StroyLine_Obj_UI : MonoBehaviour
         }
         else
         {
-            index_len = 0;
-            
             // Above 25 entries the height is fixed at 512 and only the newest 24 are shown.
             Content_Obj.GetComponent<RectTransform>().sizeDelta = new Vector2(100,512);
 
             for (int i = (list.Count - 24); i < list.Count; i++)
             {
                 // Incrementing first fills rows 1 to 24, leaving row 0 hidden.
-                index_len++;
-                objs[index_len].SetActive(true);
-                objs[index_len].transform.GetChild(0).gameObject.GetComponent<Text>().text = list[i];
+                row++;
+                objs[row].SetActive(true);
+                objs[row].transform.GetChild(0).gameObject.GetComponent<Text>().text = list[i];
             }
         }
         // A value of 0 moves a vertical scrollbar to the bottom.
@@ -57,9 +54,9 @@ public class StroyLine_Obj_UI : MonoBehaviour
 
     public void Hide_All_List()
     {
-        foreach(var tt in objs)
+        foreach(var obj in objs)
         {
-            tt.SetActive(false);
+            obj.SetActive(false);
         }
     }
 

@@ -85,14 +85,14 @@ public class Take_Ctrl : MonoBehaviour
         return text.text;
     }
 
-    public void Set_Text_Do_Am(string tile)
+    public void Set_Text_Do_Am(string take)
     {
         if (!text.gameObject.activeSelf)
         {
             text.gameObject.SetActive(true);
         }
 
-        text.DOText(tile, 0.5f);
+        text.DOText(take, 0.5f);
     }
 
     void Awake()

@@ -288,13 +288,13 @@ public class Time_UI_Set : MonoBehaviour
     /// Returns true when the (Parte, index) pair appears any number of times other than once, so
     /// zero matches also return true.
     /// </summary>
-    public bool Get_Respel(int Main, int index)
+    public bool Get_Respel(int part, int index)
     {
         int num = 0;
         foreach (var item in Part_Line_List)
         {
 
-            if (item.Parte == Main & item.index == index)
+            if (item.Parte == part & item.index == index)
             {
 
                 num++;
@@ -315,13 +315,13 @@ public class Time_UI_Set : MonoBehaviour
     /// <summary>
     /// Same rule as above, matching only on the end value.
     /// </summary>
-    public bool Get_Respel(int index)
+    public bool Get_Respel(int end)
     {
         int num = 0;
         foreach (var item in Part_Line_List)
         {
 
-            if (item.end == index)
+            if (item.end == end)
             {
                 num++;
             }
