@@ -116,7 +116,7 @@ public class Stroy_Line : MonoBehaviour
     private Save_Node Node = new Save_Node();
     public Wait_Craet_Obj one1;
     public Wait_Craet_Obj two1;
-    public Wait_Craet_Obj fosr1;
+    public Wait_Craet_Obj four1;
     public Wait_Craet_Obj three1;
     /// <summary>
     /// True while the clock-setting tiles are on the board (Main_Line_5 cases 7 and 12). Cases 9,
@@ -2019,11 +2019,10 @@ public class Stroy_Line : MonoBehaviour
         {
             StopCoroutine(coroutine);
         }
-        string[] takes = take;
         // Stores the first sentence so other code can read the clock text the player just set. It
         // throws if take is empty.
         takeTime = take[0];
-        coroutine = StartCoroutine(Set_Mess(takes, line));
+        coroutine = StartCoroutine(Set_Mess(take, line));
     }
 
     /// <summary>
@@ -2311,12 +2310,12 @@ public class Stroy_Line : MonoBehaviour
                 list = new List<Wait_Craet_Obj>();
                 one1 = new Wait_Craet_Obj(Text_Type.Single, "我");
                 two1 = new Wait_Craet_Obj(Text_Type.Double_horizontal, "查看");
-                fosr1 = new Wait_Craet_Obj(Text_Type.Single, "箱");
+                four1 = new Wait_Craet_Obj(Text_Type.Single, "箱");
                 three1 = new Wait_Craet_Obj(Text_Type.Double_horizontal, "移动");
                 Game_manger.Instance.TiShi = 5;
                 list.Add(one1);
                 list.Add(two1);
-                list.Add(fosr1);
+                list.Add(four1);
                 list.Add(three1);
                 StartCoroutine(Wait_Creat_Obj(list, 0.8f));
                 Main_Steps = 2;
@@ -2326,13 +2325,13 @@ public class Stroy_Line : MonoBehaviour
                 list = new List<Wait_Craet_Obj>();
                 one1 = new Wait_Craet_Obj(Text_Type.Single, "卧");
                 two1 = new Wait_Craet_Obj(Text_Type.Single, "我");
-                fosr1 = new Wait_Craet_Obj(Text_Type.Single, "查");
+                four1 = new Wait_Craet_Obj(Text_Type.Single, "查");
                 three1 = new Wait_Craet_Obj(Text_Type.Double_horizontal, "移动");
                 Wait_Craet_Obj four = new Wait_Craet_Obj(Text_Type.Single, "信");
                 list.Add(one1);
                 list.Add(two1);
                 Game_manger.Instance.TiShi = 6;
-                list.Add(fosr1);
+                list.Add(four1);
                 list.Add(three1);
                 list.Add(four);
                 StartCoroutine(Wait_Creat_Obj(list, 0.8f));
@@ -2342,14 +2341,14 @@ public class Stroy_Line : MonoBehaviour
                 list = new List<Wait_Craet_Obj>();
                 one1 = new Wait_Craet_Obj(Text_Type.Single, "我");
                 two1 = new Wait_Craet_Obj(Text_Type.Single, "查");
-                fosr1 = new Wait_Craet_Obj(Text_Type.Single, "灯");
+                four1 = new Wait_Craet_Obj(Text_Type.Single, "灯");
                 three1 = new Wait_Craet_Obj(Text_Type.Double_horizontal, "电脑");
                 Wait_Craet_Obj five = new Wait_Craet_Obj(Text_Type.Single, "窗");
                 Wait_Craet_Obj six = new Wait_Craet_Obj(Text_Type.Double_horizontal, "手机");
                 list.Add(one1);
                 list.Add(two1);
                 Game_manger.Instance.TiShi = 7;
-                list.Add(fosr1);
+                list.Add(four1);
                 list.Add(three1);
                 list.Add(five);
                 list.Add(six);
@@ -2395,8 +2394,7 @@ public class Stroy_Line : MonoBehaviour
         {
             StopCoroutine(coroutine);
         }
-        string[] takes = new string[] { take };
-        coroutine = StartCoroutine(Set_Mess(takes));
+        coroutine = StartCoroutine(Set_Mess(new string[] { take }));
     }
 
     /// <summary>
@@ -2816,10 +2814,10 @@ public class Stroy_Line : MonoBehaviour
     /// <summary>
     /// 记录闯关过程线
     /// </summary>
-    public void Add_Part_Line(int Part, int index, int end)
+    public void Add_Part_Line(int part, int index, int end)
     {
         Part_Line PL = new Part_Line();
-        PL.Parte = Part;
+        PL.Parte = part;
         PL.index = index;
         PL.end = end;
         Part_Line_List.Add(PL);
@@ -2994,10 +2992,10 @@ public class Stroy_Line : MonoBehaviour
     /// Builds a one-sentence line from the player's clock setting. It plays under key (5, 9) so
     /// Main_Line_5 case 9 restores the tiles afterwards.
     /// </summary>
-    public void Cheak_Timeing(string onely)
+    public void Cheak_Timeing(string time_Text)
     {
         Show_Guochang();
-        string[] takes = new string[] { "我将时间调整到 " + onely + ""};
+        string[] takes = new string[] { "我将时间调整到 " + time_Text };
         MusicCtrl.Instance.Play_Audio(10);
         Start_Set_Mess(new Line(5, 9), takes);
     }
@@ -3200,8 +3198,7 @@ public class Stroy_Line : MonoBehaviour
     /// </summary>
     public void Init_Game()
     {
-        Line task1 = new Line(0, 1);
-        Start_Set_Mess(task1);
+        Start_Set_Mess(new Line(0, 1));
         init = true;
 
     }
@@ -3292,8 +3289,7 @@ public class Stroy_Line : MonoBehaviour
         }
         else if (content.Contains("我锁动匙"))
         {
-            string a = content.Replace("锁", "说");
-            Game_manger.Instance.Remind_Text(a.Replace("匙", "视"));
+            Game_manger.Instance.Remind_Text(content.Replace("锁", "说").Replace("匙", "视"));
             Start_Line(new Line(1, 10));
         }
         else if (content.Equals("我移动") || content.Equals("我移动查看") || content.Equals("移动") || content.Equals("移动查看"))
@@ -3926,9 +3922,9 @@ public class Stroy_Line : MonoBehaviour
         if (See_Zuozi)
         {
             Wait_Craet_Obj eight7 = new Wait_Craet_Obj(Text_Type.Double_horizontal, "电脑");
-            Wait_Craet_Obj eightsd7 = new Wait_Craet_Obj(Text_Type.Double_horizontal, "手机");
+            Wait_Craet_Obj nine7 = new Wait_Craet_Obj(Text_Type.Double_horizontal, "手机");
             list.Add(eight7);
-            list.Add(eightsd7);
+            list.Add(nine7);
         }
         else
         {
@@ -4201,7 +4197,7 @@ public class Stroy_Line : MonoBehaviour
                 list = new List<Wait_Craet_Obj>();
                 one1 = new Wait_Craet_Obj(Text_Type.Single, "我");
                 two1 = new Wait_Craet_Obj(Text_Type.Double_horizontal, "查看");
-                fosr1 = new Wait_Craet_Obj(Text_Type.Single, "门");
+                four1 = new Wait_Craet_Obj(Text_Type.Single, "门");
                 three1 = new Wait_Craet_Obj(Text_Type.Single, "墙");
                 if (yi)
                 {
@@ -4221,7 +4217,7 @@ public class Stroy_Line : MonoBehaviour
                 list.Add(one1);
                 list.Add(two1);
                 list.Add(three1);
-                list.Add(fosr1);
+                list.Add(four1);
                 StartCoroutine(Wait_Creat_Obj(list, 0.8f));
                 break;
             case 11:
@@ -4231,7 +4227,7 @@ public class Stroy_Line : MonoBehaviour
                 list = new List<Wait_Craet_Obj>();
                 one1 = new Wait_Craet_Obj(Text_Type.Single, "我");
                 two1 = new Wait_Craet_Obj(Text_Type.Double_horizontal, "查看");
-                fosr1 = new Wait_Craet_Obj(Text_Type.Single, "门");
+                four1 = new Wait_Craet_Obj(Text_Type.Single, "门");
                 three1 = new Wait_Craet_Obj(Text_Type.Single, "墙");
                 if (yi)
                 {
@@ -4251,7 +4247,7 @@ public class Stroy_Line : MonoBehaviour
                 list.Add(one1);
                 list.Add(two1);
                 list.Add(three1);
-                list.Add(fosr1);
+                list.Add(four1);
                 StartCoroutine(Wait_Creat_Obj(list, 0.8f));
                 break;
             case 12:
@@ -4261,7 +4257,7 @@ public class Stroy_Line : MonoBehaviour
                 list = new List<Wait_Craet_Obj>();
                 one1 = new Wait_Craet_Obj(Text_Type.Single, "我");
                 two1 = new Wait_Craet_Obj(Text_Type.Double_horizontal, "查看");
-                fosr1 = new Wait_Craet_Obj(Text_Type.Single, "门");
+                four1 = new Wait_Craet_Obj(Text_Type.Single, "门");
                 three1 = new Wait_Craet_Obj(Text_Type.Single, "墙");
                 if (yi)
                 {
@@ -4281,7 +4277,7 @@ public class Stroy_Line : MonoBehaviour
                 list.Add(one1);
                 list.Add(two1);
                 list.Add(three1);
-                list.Add(fosr1);
+                list.Add(four1);
                 StartCoroutine(Wait_Creat_Obj(list, 0.8f));
                 break;
             case 14:
@@ -4338,9 +4334,9 @@ public class Stroy_Line : MonoBehaviour
                 two1 = new Wait_Craet_Obj(Text_Type.Double_horizontal, "查看");
                 one1 = new Wait_Craet_Obj(Text_Type.Single, "书");
                 three1 = new Wait_Craet_Obj(Text_Type.Double_horizontal, "报纸");
-                fosr1 = new Wait_Craet_Obj(Text_Type.Double_horizontal, "照片");
+                four1 = new Wait_Craet_Obj(Text_Type.Double_horizontal, "照片");
                 list.Add(one1);
-                list.Add(fosr1);
+                list.Add(four1);
                 list.Add(two1);
                 list.Add(three1);
                 StartCoroutine(Wait_Creat_Obj(list, 0.8f));
@@ -4355,9 +4351,9 @@ public class Stroy_Line : MonoBehaviour
                 two1 = new Wait_Craet_Obj(Text_Type.Double_horizontal, "查看");
                 one1 = new Wait_Craet_Obj(Text_Type.Double_horizontal, "灯塔");
                 three1 = new Wait_Craet_Obj(Text_Type.Single, "爬");
-                fosr1 = new Wait_Craet_Obj(Text_Type.Double_horizontal, "楼梯");
+                four1 = new Wait_Craet_Obj(Text_Type.Double_horizontal, "楼梯");
                 list.Add(one1);
-                list.Add(fosr1);
+                list.Add(four1);
                 list.Add(two1);
                 list.Add(three1);
                 StartCoroutine(Wait_Creat_Obj(list, 0.8f));
@@ -4438,13 +4434,13 @@ public class Stroy_Line : MonoBehaviour
                 list = new List<Wait_Craet_Obj>();
                 one1 = new Wait_Craet_Obj(Text_Type.Single, "查");
                 two1 = new Wait_Craet_Obj(Text_Type.Single, "我");
-                fosr1 = new Wait_Craet_Obj(Text_Type.Single, "箱");
+                four1 = new Wait_Craet_Obj(Text_Type.Single, "箱");
                 three1 = new Wait_Craet_Obj(Text_Type.Double_horizontal, "文件");
                 Game_manger.Instance.TiShi = 13;
                 list.Add(one1);
                 list.Add(two1);
                 list.Add(three1);
-                list.Add(fosr1);
+                list.Add(four1);
                 StartCoroutine(Wait_Creat_Obj(list, 0.8f));
                 Node = new Save_Node();
                 Node.Part = 4;
@@ -4464,13 +4460,13 @@ public class Stroy_Line : MonoBehaviour
                 list = new List<Wait_Craet_Obj>();
                 one1 = new Wait_Craet_Obj(Text_Type.Single, "查");
                 two1 = new Wait_Craet_Obj(Text_Type.Single, "我");
-                fosr1 = new Wait_Craet_Obj(Text_Type.Single, "箱");
+                four1 = new Wait_Craet_Obj(Text_Type.Single, "箱");
                 three1 = new Wait_Craet_Obj(Text_Type.Double_horizontal, "文件");
                 Wait_Craet_Obj four = new Wait_Craet_Obj(Text_Type.Single, "表");
                 list.Add(one1);
                 list.Add(two1);
                 list.Add(three1);
-                list.Add(fosr1);
+                list.Add(four1);
                 list.Add(four);
                 StartCoroutine(Wait_Creat_Obj(list, 0.8f));
                 Game_manger.Instance.TiShi = 13;
@@ -4513,13 +4509,13 @@ public class Stroy_Line : MonoBehaviour
                 list = new List<Wait_Craet_Obj>();
                 one1 = new Wait_Craet_Obj(Text_Type.Single, "查");
                 two1 = new Wait_Craet_Obj(Text_Type.Single, "我");
-                fosr1 = new Wait_Craet_Obj(Text_Type.Single, "箱");
+                four1 = new Wait_Craet_Obj(Text_Type.Single, "箱");
                 three1 = new Wait_Craet_Obj(Text_Type.Double_horizontal, "文件");
                 Wait_Craet_Obj eight1 = new Wait_Craet_Obj(Text_Type.Single, "表");
                 list.Add(one1);
                 list.Add(two1);
                 list.Add(three1);
-                list.Add(fosr1);
+                list.Add(four1);
                 list.Add(eight1);
                 StartCoroutine(Wait_Creat_Obj(list, 0.8f));
                 Node = new Save_Node();
@@ -4537,14 +4533,14 @@ public class Stroy_Line : MonoBehaviour
                 list = new List<Wait_Craet_Obj>();
                 one1 = new Wait_Craet_Obj(Text_Type.Single, "查");
                 two1 = new Wait_Craet_Obj(Text_Type.Single, "我");
-                fosr1 = new Wait_Craet_Obj(Text_Type.Single, "箱");
+                four1 = new Wait_Craet_Obj(Text_Type.Single, "箱");
                 three1 = new Wait_Craet_Obj(Text_Type.Double_horizontal, "文件");
                 Wait_Craet_Obj eight2 = new Wait_Craet_Obj(Text_Type.Single, "表");
                 Game_manger.Instance.TiShi = 13;
                 list.Add(one1);
                 list.Add(two1);
                 list.Add(three1);
-                list.Add(fosr1);
+                list.Add(four1);
                 list.Add(eight2);
                 Is_Timeing = false;
                 StartCoroutine(Wait_Creat_Obj(list, 0.8f));
@@ -4558,13 +4554,13 @@ public class Stroy_Line : MonoBehaviour
                 list = new List<Wait_Craet_Obj>();
                 one1 = new Wait_Craet_Obj(Text_Type.Single, "查");
                 two1 = new Wait_Craet_Obj(Text_Type.Single, "我");
-                fosr1 = new Wait_Craet_Obj(Text_Type.Single, "箱");
+                four1 = new Wait_Craet_Obj(Text_Type.Single, "箱");
                 three1 = new Wait_Craet_Obj(Text_Type.Double_horizontal, "文件");
                 Wait_Craet_Obj eight3 = new Wait_Craet_Obj(Text_Type.Single, "表");
                 list.Add(one1);
                 list.Add(two1);
                 list.Add(three1);
-                list.Add(fosr1);
+                list.Add(four1);
                 list.Add(eight3);
                 Is_Timeing = false;
                 StartCoroutine(Wait_Creat_Obj(list, 0.8f));
@@ -4634,10 +4630,10 @@ public class Stroy_Line : MonoBehaviour
                 list = new List<Wait_Craet_Obj>();
                 Wait_Craet_Obj two = new Wait_Craet_Obj(Text_Type.Single, "我");
                 Wait_Craet_Obj three = new Wait_Craet_Obj(Text_Type.Double_horizontal, "移动");
-                Wait_Craet_Obj four1 = new Wait_Craet_Obj(Text_Type.Double_horizontal, "查看");
+                Wait_Craet_Obj four2 = new Wait_Craet_Obj(Text_Type.Double_horizontal, "查看");
                 list.Add(two);
                 list.Add(three);
-                list.Add(four1);
+                list.Add(four2);
                 StartCoroutine(Wait_Creat_Obj(list, 0.8f));
                 Set_Bottom.Instance.Set_Font(Text_Font_Type.Num);
                 Game_manger.Instance.TiShi = 15;
@@ -4718,8 +4714,7 @@ public class Stroy_Line : MonoBehaviour
         }
         else if (Get_Contain_This(content, "我台动柜", "台动柜", "我台柜"))
         {
-            string a = content;
-            Game_manger.Instance.Remind_Text(a.Replace("台", "抬"));
+            Game_manger.Instance.Remind_Text(content.Replace("台", "抬"));
             Start_Line(new Line(2, 7));
         }
         else if (Get_Contain_This(content, "我查床", "查床"))
@@ -4929,8 +4924,7 @@ public class Stroy_Line : MonoBehaviour
         }
         else if (Get_Contain_This(content, "汇附回收站", "回收站汇附"))
         {
-            string a = content;
-            Game_manger.Instance.Remind_Text(a.Replace("汇附", "恢复"));
+            Game_manger.Instance.Remind_Text(content.Replace("汇附", "恢复"));
             Start_Set_Mess(new Line(3, 17));
 
         }

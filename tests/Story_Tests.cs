@@ -11,7 +11,7 @@ public class Story_Tests
 {
     /// <summary>
     /// Fault in src/ (reported, not mended): Set_Mess(string[]) and End_TEshu_Mess hand Need_story_Line_Set,
-    /// which nothing fills, to Add_Need, which throws at Stroy_Line.cs:2410 on every such narration.
+    /// which nothing fills, to Add_Need, which throws on every such narration.
     /// </summary>
     const string Known_Fault = "at Stroy_Line.Add_Need";
 
