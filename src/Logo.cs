@@ -26,7 +26,7 @@ public class Logo : MonoBehaviour
         SolbeRio.DOFade(0,0.5f).OnComplete(() =>
         {
             Menu_Manager.Instance.Init_Am();
-            this.gameObject.gameObject.SetActive(false);
+            this.gameObject.SetActive(false);
         });
     }
 
